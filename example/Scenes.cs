@@ -124,7 +124,7 @@ public static class Scenes
         table.boardCard2 = boards[1];
         table.boardCard3 = boards[2];
         table.boardCard4 = boards[3];
-        table.cam1 = Camera("cam1", 0f, 2.5f, -1.372f);
+        table.cam1 = Camera("cam1", 0f, 2f, -1.372f);
         table.update_value = new List<int> { 0, 0, 0, 0 };
         return table;
     }
@@ -154,7 +154,7 @@ public static class Scenes
         table.boardCard2 = boards[1];
         table.boardCard3 = boards[2];
         table.boardCard4 = boards[3];
-        table.cam = Camera("cam", 0f, 2.5f, -1.372f);
+        table.cam = Camera("cam", 0f, 2f, -1.372f);
         return table;
     }
 
@@ -180,8 +180,8 @@ public static class Scenes
         Anchors(deal, new[] { 1f, 271f, 181f, 91f });
         deal.list = Prefabs().Select(p => p.transform).ToArray();
         touch.deliver = deal.dilever_btn = Make("deliver");
-        touch.cam1 = Camera("cam1", 0f, 2.5f, -1.372f);
-        touch.cam2 = Camera("cam2", 1.32f, 2.5f, 0f);
+        touch.cam1 = Camera("cam1", 0f, 2f, -1.372f);
+        touch.cam2 = Camera("cam2", 1.32f, 2f, 0f);
         touch.cam3 = Camera("cam3", 0f, 2f, 1.35f);
         touch.cam4 = Camera("cam4", -1.38f, 2f, 0f);
         touch.tr1 = Make("tr1", false);
@@ -193,6 +193,7 @@ public static class Scenes
         touch.boardCard2 = boards[1];
         touch.boardCard3 = boards[2];
         touch.boardCard4 = boards[3];
+        foreach (GameObject board in boards) { board.SetActive(false); }
         touch.Message_Panel = Make("Message_Panel", false);
         touch.showingMessage = Label("showingMessage", touch.Message_Panel);
         touch.showingMessage2 = Label("showingMessage2", touch.Message_Panel);

@@ -1117,6 +1117,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 
 							teamA_KataGot = teamA_KataGot + 4;
 							teamB_KataHaving = teamB_KataHaving - 4;
+							seporu = false;
 							btn++;
 							if (btn == 5) {
 								btn = 1;
@@ -1183,6 +1184,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 						if (teamB_Hand == 8) {
 							teamB_KataGot = teamB_KataGot + 4;
 							teamA_KataHaving = teamA_KataHaving - 4;
+							seporu = false;
 							btn++;
 							if (btn == 5) {
 								btn = 1;

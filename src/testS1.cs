@@ -178,6 +178,7 @@ public class testS1 : MonoBehaviour {
         // row.
         if (count == A)
         {
+            Shuffle();
             GameObject gag = PhotonNetwork.Instantiate(list[4].name.ToString(), card_21.position, card_21.rotation, 0);
             GameObject fhdh = PhotonNetwork.Instantiate(list[5].name.ToString(), card_22.position, card_22.rotation, 0);
             GameObject efw = PhotonNetwork.Instantiate(list[6].name.ToString(), card_23.position, card_23.rotation, 0);
