@@ -246,8 +246,7 @@ public class Single_Player : MonoBehaviour {
 		if (Card_Possition_ID < 16) {
 			boardCard3.sprite = Card_Pack_Img [m_Card_Pack_ID [Card_Possition_ID]];
 			m_Card_Desk.Add (m_Card_Pack_ID [Card_Possition_ID]);
-			// -1 marks a slot as played. GetHandVals skips only values above -1 for its lowest
-			// non-trump card.
+			// -1 marks a slot as played, and GetHandVals skips such slots.
 			m_Card_Pack_ID [Card_Possition_ID] = -1;
 			Player_Cards [Card_Possition_ID].gameObject.SetActive (false);
 		} else if  (Card_Possition_ID < 24) {
@@ -272,8 +271,8 @@ public class Single_Player : MonoBehaviour {
 			yield return new WaitForSeconds (2f);
 
 			// Each seat owns eight consecutive slots of m_Card_Pack_ID (seat s uses s*8 .. s*8+7),
-			// and m_cardCount picks the slot for this hand, so hand 2 of seat 3 is slot 26.
-			Pick_From_ID (playerID * 8 + m_cardCount);
+			// and AI_Card_Picker chooses one of them by the lead or follow rules.
+			AI_Card_Picker (playerID);
 
 			Debug.Log ("DropCard...." + playerID + "............" + m_Card_Desk.Count);
 			playerID++;
@@ -316,7 +315,7 @@ public class Single_Player : MonoBehaviour {
 
 		if (Count == 0) {
 			Pick_From_ID (GetHandVals (playerID));
-		} else if (Count == 1) {
+		} else {
 			Pick_From_ID (GetHandVals (playerID, m_Card_Desk [0]));
 		}
 	}
@@ -352,6 +351,9 @@ public class Single_Player : MonoBehaviour {
 		// When several A cards are held, the last one in slot order is kept.
 		for (int i = 0; i < 8; i++) {
 			pack = m_Card_Pack_ID [start + i];
+			if (pack < 0) {
+				continue;
+			}
 			if (IsA (pack)) {
 				idA = start + i;
 			}
@@ -404,6 +406,10 @@ public class Single_Player : MonoBehaviour {
 		int notA = 100;
 		for (int i = 0; i < 8; i++) {
 			pack = m_Card_Pack_ID [start + i];
+			// A played slot holds -1 and is never chosen.
+			if (pack < 0) {
+				continue;
+			}
 			if (IsSameType (pack, otherCardID)) {
 				if (IsA (pack)) { // for few big A
 					ID_Greater_isA = start + i;
@@ -425,8 +431,6 @@ public class Single_Player : MonoBehaviour {
 					ID_Trum = start + i;
 				}
 
-				// Here pack % 8 of a played slot (-1) is -1 in C#, so a played slot can still win
-				// this comparison.
 				if ((pack % 8) < notA ) {
 					notA = pack % 8;
 					ID_notA = start + i;
