@@ -120,12 +120,13 @@ public class SinglePlayer : MonoBehaviour {
         // platforms read the mouse.
         if (p2_now)   
         {
-            if (Application.platform != RuntimePlatform.Android)
+            if (Application.platform != RuntimePlatform.Android || Input.touchCount > 0)
             {
-                //For Mouse.
-                if (Input.GetMouseButton(0) || Input.GetMouseButtonUp(0) || Input.GetMouseButtonDown(0))
+                //For Mouse, and for Touch on Android: a tap takes the same path as a click.
+                bool touched = Application.platform == RuntimePlatform.Android;
+                if (touched || Input.GetMouseButton(0) || Input.GetMouseButtonUp(0) || Input.GetMouseButtonDown(0))
                 {
-                    Ray ray = cam1.ScreenPointToRay(Input.mousePosition);
+                    Ray ray = cam1.ScreenPointToRay(touched ? (Vector3)Input.touches[0].position : Input.mousePosition);
                     // The 2.0 length only hits colliders within 2 units of the camera, so card
                     // objects must sit inside that range.
                     if (Physics.Raycast(ray, out hit, 2.0f))
@@ -228,12 +229,13 @@ public class SinglePlayer : MonoBehaviour {
                             }
                             else
                             {
-                                // When following, main_card_type keeps the leader's suit, so the
-                                // branch below uses the led suit's letter, not the suit of the
-                                // card clicked.
+                                // When following, main_card_type keeps the leader's suit, and the card
+                                // clicked is scored by its own suit and rank in card_type.
                                 boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite =
                                     Resources.Load<Sprite>(hitObject.gameObject.GetComponent<SpriteRenderer>().sprite.name);
                                 player_count++;
+                                string card_type = boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite.name;
+                                card_type = card_type[1].ToString() + card_type[3].ToString();
                                 char[] id = hitObject.gameObject.name.ToString().ToCharArray();
                                 string username = string.Empty;
                                 for (int i = 0; i < id.Length; i++)
@@ -251,11 +253,11 @@ public class SinglePlayer : MonoBehaviour {
                                         i = p2_cards.Count;
                                     }
                                 }
-                                if (main_card_type[0] == 'H')
+                                if (card_type[0] == 'H')
                                 {
                                     P2H.Remove(original);
                                     int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
+                                    int.TryParse(card_type[1].ToString(), out num);
                                     heart_pack.Remove(num);
                                     PH2.Remove(num);
                                     if (trmps == 'H')
@@ -264,11 +266,11 @@ public class SinglePlayer : MonoBehaviour {
                                     }
                                     else { update_value[1] = num; }
                                 }
-                                else if (main_card_type[0] == 'S')
+                                else if (card_type[0] == 'S')
                                 {
                                     P2S.Remove(original);
                                     int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
+                                    int.TryParse(card_type[1].ToString(), out num);
                                     spades_pack.Remove(num);
                                     PS2.Remove(num);
                                     if (trmps == 'S')
@@ -277,11 +279,11 @@ public class SinglePlayer : MonoBehaviour {
                                     }
                                     else { update_value[1] = num; }
                                 }
-                                else if (main_card_type[0] == 'C')
+                                else if (card_type[0] == 'C')
                                 {
                                     P2C.Remove(original);
                                     int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
+                                    int.TryParse(card_type[1].ToString(), out num);
                                     clubs_pack.Remove(num);
                                     PC2.Remove(num);
                                     if (trmps == 'C')
@@ -290,11 +292,11 @@ public class SinglePlayer : MonoBehaviour {
                                     }
                                     else { update_value[1] = num; }
                                 }
-                                else if (main_card_type[0] == 'D')
+                                else if (card_type[0] == 'D')
                                 {
                                     P2D.Remove(original);
                                     int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
+                                    int.TryParse(card_type[1].ToString(), out num);
                                     diamond_pack.Remove(num);
                                     PD2.Remove(num);
                                     if (trmps == 'D')
@@ -303,110 +305,22 @@ public class SinglePlayer : MonoBehaviour {
                                     }
                                     else { update_value[1] = num; }
                                 }
+                                // A card of neither the led suit nor trumps can never win, so it scores 0.
+                                if (card_type[0] != main_card_type[0] && card_type[0] != trmps) { update_value[1] = 0; }
                                 Destroy(hitObject);
                                 print("player_count++ = " + player_count);
-                                Change_Player(3);
-                                player_AI();
+                                if (player_count < 4)
+                                {
+                                    Change_Player(3);
+                                    player_AI();
+                                }
+                                else
+                                {
+                                    // The fourth card ends the trick the way selectedCardDely ends it.
+                                    p2_now = false;
+                                    StartCoroutine(selectedCardDely(2));
+                                }
                                 chance();
-                            }
-                        }
-                    }
-                }
-            }
-            else
-            {
-                //For Touch.
-                if (Input.touchCount > 0)
-                {
-                    foreach (Touch touch in Input.touches)
-                    {
-                        Ray ray = cam1.ScreenPointToRay(touch.position);
-
-
-                        if (Physics.Raycast(ray, out hit, 2.0f))
-                        {
-                            Debug.DrawLine(ray.origin, hit.point, Color.red);
-                            GameObject hitObject = hit.transform.gameObject;
-                            // The touch path only handles a lead (max_card 2) and never calls
-                            // Change_Player or player_AI, so the turn does not advance from a
-                            // touch.
-                            if (hitObject.gameObject.tag == "CARD" && max_card == 2)
-                            {
-                                boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite =
-                                    Resources.Load<Sprite>(hitObject.gameObject.GetComponent<SpriteRenderer>().sprite.name);
-                                main_card = boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite.name;
-                                player_count++;
-                                main_card_type = main_card[1].ToString() + main_card[3].ToString();
-                                char[] id = hitObject.gameObject.name.ToString().ToCharArray();
-                                string username = string.Empty;
-                                for (int i = 0; i < id.Length; i++)
-                                {
-                                    if (id[i] != '(') { username += id[i].ToString(); }
-                                    else { i = id.Length; }
-                                }
-                                for (int i = 0; i < p2_cards.Count; i++)
-                                {
-
-                                    if (p2_cards[i].gameObject.name == username)
-                                    {
-                                        original = p2_cards[i];
-                                        p2_cards.Remove(p2_cards[i]);
-                                        i = p2_cards.Count;
-                                    }
-                                }
-                                if (main_card_type[0] == 'H')
-                                {
-                                    P2H.Remove(original);
-                                    int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
-                                    heart_pack.Remove(num);
-                                    PH2.Remove(num);
-                                    if (trmps == 'H')
-                                    {
-                                        update_value[1] = num + 10;
-                                    }
-                                    else { update_value[1] = num; }
-                                }
-                                else if (main_card_type[0] == 'S')
-                                {
-                                    P2S.Remove(original);
-                                    int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
-                                    spades_pack.Remove(num);
-                                    PS2.Remove(num);
-                                    if (trmps == 'S')
-                                    {
-                                        update_value[1] = num + 10;
-                                    }
-                                    else { update_value[1] = num; }
-                                }
-                                else if (main_card_type[0] == 'C')
-                                {
-                                    P2C.Remove(original);
-                                    int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
-                                    clubs_pack.Remove(num);
-                                    PC2.Remove(num);
-                                    if (trmps == 'C')
-                                    {
-                                        update_value[1] = num + 10;
-                                    }
-                                    else { update_value[1] = num; }
-                                }
-                                else if (main_card_type[0] == 'D')
-                                {
-                                    P2D.Remove(original);
-                                    int num;
-                                    int.TryParse(main_card_type[1].ToString(), out num);
-                                    diamond_pack.Remove(num);
-                                    PD2.Remove(num);
-                                    if (trmps == 'D')
-                                    {
-                                        update_value[1] = num + 10;
-                                    }
-                                    else { update_value[1] = num; }
-                                }
-                                Destroy(hitObject);
                             }
                         }
                     }
@@ -762,55 +676,55 @@ public class SinglePlayer : MonoBehaviour {
         if (C == 20 && !selection)
         {
             yield return new WaitForSeconds(.5f);
-            Instantiate(Resources.Load(card_pack[8].name), card_25.position, card_25.rotation);
-            Instantiate(Resources.Load(card_pack[9].name), card_26.position, card_26.rotation);
-            Instantiate(Resources.Load(card_pack[10].name), card_27.position, card_27.rotation);
-            Instantiate(Resources.Load(card_pack[11].name), card_28.position, card_28.rotation);
+            Instantiate(Resources.Load(card_pack[8].name), card_31.position, card_31.rotation);
+            Instantiate(Resources.Load(card_pack[9].name), card_32.position, card_32.rotation);
+            Instantiate(Resources.Load(card_pack[10].name), card_33.position, card_33.rotation);
+            Instantiate(Resources.Load(card_pack[11].name), card_34.position, card_34.rotation);
             Destroy(pack[2]);
         }
         if (D == 30 && !selection)
         {
             yield return new WaitForSeconds(.5f);
-            Instantiate(Resources.Load(card_pack[12].name), card_31.position, card_31.rotation);
-            Instantiate(Resources.Load(card_pack[13].name), card_32.position, card_32.rotation);
-            Instantiate(Resources.Load(card_pack[14].name), card_33.position, card_33.rotation);
-            Instantiate(Resources.Load(card_pack[15].name), card_34.position, card_34.rotation);
+            Instantiate(Resources.Load(card_pack[12].name), card_45.position, card_45.rotation);
+            Instantiate(Resources.Load(card_pack[13].name), card_46.position, card_46.rotation);
+            Instantiate(Resources.Load(card_pack[14].name), card_47.position, card_47.rotation);
+            Instantiate(Resources.Load(card_pack[15].name), card_48.position, card_48.rotation);
             Destroy(pack[3]);
         }
         if (E == 40 && !selection)
         {
             yield return new WaitForSeconds(.5f);
-            Instantiate(Resources.Load(card_pack[16].name), card_35.position, card_35.rotation);
-            Instantiate(Resources.Load(card_pack[17].name), card_36.position, card_36.rotation);
-            Instantiate(Resources.Load(card_pack[18].name), card_37.position, card_37.rotation);
-            Instantiate(Resources.Load(card_pack[19].name), card_38.position, card_38.rotation);
+            Instantiate(Resources.Load(card_pack[16].name), card_1.position, card_1.rotation);
+            Instantiate(Resources.Load(card_pack[17].name), card_2.position, card_2.rotation);
+            Instantiate(Resources.Load(card_pack[18].name), card_3.position, card_3.rotation);
+            Instantiate(Resources.Load(card_pack[19].name), card_4.position, card_4.rotation);
             Destroy(pack[4]);
         }
         if (F == 50 && !selection)
         {
             yield return new WaitForSeconds(.5f);
-            Instantiate(Resources.Load(card_pack[20].name), card_41.position, card_41.rotation);
-            Instantiate(Resources.Load(card_pack[21].name), card_42.position, card_42.rotation);
-            Instantiate(Resources.Load(card_pack[22].name), card_43.position, card_43.rotation);
-            Instantiate(Resources.Load(card_pack[23].name), card_44.position, card_44.rotation);
+            Instantiate(Resources.Load(card_pack[20].name), card_25.position, card_25.rotation);
+            Instantiate(Resources.Load(card_pack[21].name), card_26.position, card_26.rotation);
+            Instantiate(Resources.Load(card_pack[22].name), card_27.position, card_27.rotation);
+            Instantiate(Resources.Load(card_pack[23].name), card_28.position, card_28.rotation);
             Destroy(pack[5]);
         }
         if (G == 60 && !selection)
         {
             yield return new WaitForSeconds(.5f);
-            Instantiate(Resources.Load(card_pack[24].name), card_45.position, card_45.rotation);
-            Instantiate(Resources.Load(card_pack[25].name), card_46.position, card_46.rotation);
-            Instantiate(Resources.Load(card_pack[26].name), card_47.position, card_47.rotation);
-            Instantiate(Resources.Load(card_pack[27].name), card_48.position, card_48.rotation);
+            Instantiate(Resources.Load(card_pack[24].name), card_35.position, card_35.rotation);
+            Instantiate(Resources.Load(card_pack[25].name), card_36.position, card_36.rotation);
+            Instantiate(Resources.Load(card_pack[26].name), card_37.position, card_37.rotation);
+            Instantiate(Resources.Load(card_pack[27].name), card_38.position, card_38.rotation);
             Destroy(pack[6]);
         }
         if (H == 70 && !selection)
         {
             yield return new WaitForSeconds(.5f);
-            Instantiate(Resources.Load(card_pack[28].name), card_1.position, card_1.rotation);
-            Instantiate(Resources.Load(card_pack[29].name), card_2.position, card_2.rotation);
-            Instantiate(Resources.Load(card_pack[30].name), card_3.position, card_3.rotation);
-            Instantiate(Resources.Load(card_pack[31].name), card_4.position, card_4.rotation);
+            Instantiate(Resources.Load(card_pack[28].name), card_41.position, card_41.rotation);
+            Instantiate(Resources.Load(card_pack[29].name), card_42.position, card_42.rotation);
+            Instantiate(Resources.Load(card_pack[30].name), card_43.position, card_43.rotation);
+            Instantiate(Resources.Load(card_pack[31].name), card_44.position, card_44.rotation);
             Destroy(pack[7]);
         }
     }
@@ -1560,7 +1474,6 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     main_card = selected_card;
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
-                    temp_trumps.Remove(temp_trumps[0]);
                     StartCoroutine(selectedCardDely(3));
                     print("max_card == 3 -> StartCoroutine (selectedCardDely (3))");
                     apply = false;
@@ -2190,6 +2103,12 @@ public class SinglePlayer : MonoBehaviour {
                             {
                                 P3C.RemoveAt(0);
                             }
+                        }
+                        else if (temp_trumps.Count > 0)
+                        {
+                            selected_card = "C" + trmps.ToString() + "_" + temp_trumps[0].ToString();
+                            update_value[2] = temp_trumps[0] + 10;
+                            StartCoroutine(selectedCardDely(3));
                         }
                         p3_now = false;
                     }
@@ -2904,7 +2823,6 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     main_card = selected_card;
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
-                    temp_trumps.Remove(temp_trumps[0]);
                     StartCoroutine(selectedCardDely(4));
                     print("max_card == 4 -> StartCoroutine (selectedCardDely (4))");
                     apply = false;
@@ -3557,6 +3475,12 @@ public class SinglePlayer : MonoBehaviour {
                                 P4C.RemoveAt(0);
                             }
 
+                        }
+                        else if (temp_trumps.Count > 0)
+                        {
+                            selected_card = "C" + trmps.ToString() + "_" + temp_trumps[0].ToString();
+                            update_value[3] = temp_trumps[0] + 10;
+                            StartCoroutine(selectedCardDely(4));
                         }
                         p4_now = false;
 
@@ -4245,6 +4169,7 @@ public class SinglePlayer : MonoBehaviour {
                     selected_card = "C" + trmps.ToString() + "_" + temp_trumps[0].ToString();
                     update_value[0] = temp_trumps[0] + 10;
                     temp_int_main.Remove(temp_trumps[0]);
+                    print(temp_trumps[0].ToString() + " Trump >>>");
                     if (trmps.ToString() == "S")
                     {
                         PS1.Remove(temp_trumps[0]);
@@ -4262,8 +4187,6 @@ public class SinglePlayer : MonoBehaviour {
                         PC1.Remove(temp_trumps[0]);
                     }
                     print(selected_card.ToString());
-                    print(temp_trumps[0].ToString() + " Trump >>>");
-                    temp_trumps.Remove(temp_trumps[0]);
                     main_card = selected_card;
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
                     StartCoroutine(selectedCardDely(1));
@@ -4897,6 +4820,12 @@ public class SinglePlayer : MonoBehaviour {
                             }
 
                         }
+                        else if (temp_trumps.Count > 0)
+                        {
+                            selected_card = "C" + trmps.ToString() + "_" + temp_trumps[0].ToString();
+                            update_value[0] = temp_trumps[0] + 10;
+                            StartCoroutine(selectedCardDely(1));
+                        }
                         p1_now = false;
 
                     }
@@ -4916,76 +4845,27 @@ public class SinglePlayer : MonoBehaviour {
         max_card = 0;
         print("max_card =0 line 5941");
         yield return new WaitForSeconds(1.5f);
+        // The seat loses the played card from its card list and its rank list together, whichever
+        // of the two the branch that chose the card has already removed it from.
+        if (player_id != 2)
+        {
+            remove_played(player_id, selected_card);
+        }
         if (player_id == 3)
         {
             print("player_id == 3 line 5946");
             boardCard3.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(selected_card);
             player_count++;
             print("player_count++ = " + player_count);
-            // The turn passes to the next seat in the order 3 → 4 → 1 → 2. player_AI is then
-            // called for that seat before chance() updates the team flags, so the next seat
-            // decides using the flags as they stood before this card counted.
-            Change_Player(4);
-            player_AI();
-            chance();
-            // The trick ends on the fourth card. player_count is reset to 0 and the winner is
-            // found from update_value before the scores are cleared. The clear must come after the
-            // winner's player_AI call, because that call only starts a coroutine and reads the
-            // scores later.
-            if (player_count >= 4)
+            // While the trick is open, the turn passes to the next seat in the order 3 → 4 → 1 → 2.
+            // player_AI is then called for that seat before chance() updates the team flags, so the
+            // next seat decides using the flags as they stood before this card counted.
+            if (player_count < 4)
             {
-                main_card = string.Empty;
-                main_card_type = " ";
-                // The finished trick stays on the board for 1.5 s before all four slots are
-                // cleared.
-                yield return new WaitForSeconds(1.5f);
-                boardCard1.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard3.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard4.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                player_count = 0;
-                // IndexOf(Max()) returns the first index on a tie, so when several plays score the
-                // same value the lowest seat number wins the trick. Off-suit discards are scored
-                // 0, so they never beat a positive score.
-                int max_Index = update_value.IndexOf(update_value.Max());
-                print("Max index =  " + max_Index);
-                if (max_Index == 0)
-                {
-                    Change_Player(1);
-                    max_card = 1;
-                    print("max_card =1");
-                    player_AI();
-                }
-                else if (max_Index == 1)
-                {
-                    Change_Player(2);
-                    max_card = 2;
-                    print("max_card =2");
-                    player_AI();
-                }
-                else if (max_Index == 2)
-                {
-                    Change_Player(3);
-                    max_card = 3;
-                    print("max_card =3");
-                    player_AI();
-                }
-                else if (max_Index == 3)
-                {
-                    Change_Player(4);
-                    max_card = 4;
-                    print("max_card =4");
-                    player_AI();
-                }
-                update_value[0] = 0;
-                update_value[1] = 0;
-                update_value[2] = 0;
-                update_value[3] = 0;
-                print("clear update_value[0] = " + update_value[0]);
-                print("clear update_value[1] = " + update_value[1]);
-                print("clear update_value[2] = " + update_value[2]);
-                print("clear update_value[3] = " + update_value[3]);
+                Change_Player(4);
+                player_AI();
             }
+            chance();
         }
         else if (player_id == 4)
         {
@@ -4993,58 +4873,12 @@ public class SinglePlayer : MonoBehaviour {
             boardCard4.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(selected_card);
             player_count++;
             print("player_count++ = " + player_count);
-            Change_Player(1);
-            player_AI();
-            chance();
-            if (player_count >= 4)
+            if (player_count < 4)
             {
-                main_card = string.Empty;
-                main_card_type = " ";
-                yield return new WaitForSeconds(1.5f);
-                boardCard1.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard3.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard4.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                player_count = 0;
-                int max_Index = update_value.IndexOf(update_value.Max());
-                print("Max index =  " + max_Index);
-                if (max_Index == 0)
-                {
-                    Change_Player(1);
-                    max_card = 1;
-                    print("max_card =1");
-                    player_AI();
-                }
-                else if (max_Index == 1)
-                {
-                    Change_Player(2);
-                    max_card = 2;
-                    print("max_card =2");
-                    player_AI();
-                }
-                else if (max_Index == 2)
-                {
-                    Change_Player(3);
-                    max_card = 3;
-                    print("max_card =3");
-                    player_AI();
-                }
-                else if (max_Index == 3)
-                {
-                    Change_Player(4);
-                    max_card = 4;
-                    print("max_card =4");
-                    player_AI();
-                }
-                update_value[0] = 0;
-                update_value[1] = 0;
-                update_value[2] = 0;
-                update_value[3] = 0;
-                print("clear update_value[0] = " + update_value[0]);
-                print("clear update_value[1] = " + update_value[1]);
-                print("clear update_value[2] = " + update_value[2]);
-                print("clear update_value[3] = " + update_value[3]);
+                Change_Player(1);
+                player_AI();
             }
+            chance();
         }
         else if (player_id == 1)
         {
@@ -5052,60 +4886,83 @@ public class SinglePlayer : MonoBehaviour {
             boardCard1.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(selected_card);
             player_count++;
             print("player_count++ = " + player_count);
-            Change_Player(2);
-            player_AI(); 
-            chance();
-            if (player_count >= 4)
+            if (player_count < 4)
             {
-                main_card = string.Empty;
-                main_card_type = " ";
-                yield return new WaitForSeconds(1.5f);
-                boardCard1.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard3.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                boardCard4.gameObject.GetComponent<SpriteRenderer>().sprite = null;
-                player_count = 0;
-                int max_Index = update_value.IndexOf(update_value.Max());
-                print("Max index =  " + max_Index);
-                if (max_Index == 0)
-                {
-                    Change_Player(1);
-                    max_card = 1;
-                    print("max_card =1");
-                    player_AI();
-                }
-                else if (max_Index == 1)
-                {
-                    Change_Player(2);
-                    max_card = 2;
-                    print("max_card =2");
-                    player_AI();
-                }
-                else if (max_Index == 2)
-                {
-                    Change_Player(3);
-                    max_card = 3;
-                    print("max_card =3");
-                    player_AI();
-                }
-                else if (max_Index == 3)
-                {
-                    Change_Player(4);
-                    max_card = 4;
-                    print("max_card =4");
-                    player_AI();
-                }
-                update_value[0] = 0;
-                update_value[1] = 0;
-                update_value[2] = 0;
-                update_value[3] = 0;
-                print("clear update_value[0] = " + update_value[0]);
-                print("clear update_value[1] = " + update_value[1]);
-                print("clear update_value[2] = " + update_value[2]);
-                print("clear update_value[3] = " + update_value[3]);
+                Change_Player(2);
+                player_AI();
+            }
+            chance();
+        }
+        // The trick ends on the fourth card. player_count is reset to 0 and the winner is found
+        // from update_value. The scores are cleared before the winner is asked to lead, because
+        // a computer winner stores the score of its new lead at once.
+        if (player_count >= 4)
+        {
+            main_card = string.Empty;
+            main_card_type = " ";
+            // The finished trick stays on the board for 1.5 s before all four slots are
+            // cleared.
+            yield return new WaitForSeconds(1.5f);
+            boardCard1.gameObject.GetComponent<SpriteRenderer>().sprite = null;
+            boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite = null;
+            boardCard3.gameObject.GetComponent<SpriteRenderer>().sprite = null;
+            boardCard4.gameObject.GetComponent<SpriteRenderer>().sprite = null;
+            player_count = 0;
+            // IndexOf(Max()) returns the first index on a tie, so when several plays score the
+            // same value the lowest seat number wins the trick. Off-suit discards are scored
+            // 0, so they never beat a positive score.
+            int max_Index = update_value.IndexOf(update_value.Max());
+            print("Max index =  " + max_Index);
+            update_value[0] = 0;
+            update_value[1] = 0;
+            update_value[2] = 0;
+            update_value[3] = 0;
+            print("clear update_value[0] = " + update_value[0]);
+            print("clear update_value[1] = " + update_value[1]);
+            print("clear update_value[2] = " + update_value[2]);
+            print("clear update_value[3] = " + update_value[3]);
+            if (max_Index == 0)
+            {
+                Change_Player(1);
+                max_card = 1;
+                print("max_card =1");
+                player_AI();
+            }
+            else if (max_Index == 1)
+            {
+                Change_Player(2);
+                max_card = 2;
+                print("max_card =2");
+                player_AI();
+            }
+            else if (max_Index == 2)
+            {
+                Change_Player(3);
+                max_card = 3;
+                print("max_card =3");
+                player_AI();
+            }
+            else if (max_Index == 3)
+            {
+                Change_Player(4);
+                max_card = 4;
+                print("max_card =4");
+                player_AI();
             }
         }
         print("-------------------------------------------------------------------------------selectedCardDely(int player_id)--End");
+    }
+    /// <summary>
+    /// Takes a computer seat's played card, such as "CS_5", out of that seat's card list and rank
+    /// list of its suit. A list that no longer holds it is left as it is.
+    /// </summary>
+    void remove_played(int player_id, string card)
+    {
+        int suit = "HSCD".IndexOf(card[1]);
+        List<GameObject>[] cards = { P1H, P1S, P1C, P1D, P2H, P2S, P2C, P2D, P3H, P3S, P3C, P3D, P4H, P4S, P4C, P4D };
+        List<int>[] ranks = { PH1, PS1, PC1, PD1, PH2, PS2, PC2, PD2, PH3, PS3, PC3, PD3, PH4, PS4, PC4, PD4 };
+        cards[(player_id - 1) * 4 + suit].RemoveAll(c => c.name == card);
+        ranks[(player_id - 1) * 4 + suit].Remove(card[3] - 48);
     }
     /// <summary>
     /// Exactly one of the four pN_now flags is true after a call with ID 1 to 4. Any other ID

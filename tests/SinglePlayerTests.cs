@@ -58,4 +58,203 @@ public class SinglePlayerTests : SceneTest
         Assert.Equal(32, game.Acting.objects.Count(o => o.tag == "CARD"));
         NoExceptionLogged();
     }
+
+    /// <summary>A seeded game dealt with the given trumps.</summary>
+    Game Dealt(int seed, string trump, bool android = false)
+    {
+        Game game = Start("SinglePlayer", seed, android);
+        game.Wait(1f);
+        Assert.Null(game.Move("trump " + trump));
+        game.Wait(4f);
+        return game;
+    }
+
+    /// <summary>
+    /// Runs the frames until the eighth trick or the time is up; the human leads its first card
+    /// and follows suit when it can. Each trick: the seats and cards in the order they reached
+    /// the board.
+    /// </summary>
+    static List<List<KeyValuePair<int, string>>> Play(Game game, string verb = "click", float seconds = 150f)
+    {
+        SinglePlayer table = game.Find<SinglePlayer>();
+        List<List<KeyValuePair<int, string>>> tricks = new List<List<KeyValuePair<int, string>>> { new List<KeyValuePair<int, string>>() };
+        string[] shown = new string[4];
+        for (int frame = 0; frame < seconds * 10 && tricks.Sum(t => t.Count) < 32; frame++)
+        {
+            GameObject[] boards = { table.boardCard1, table.boardCard2, table.boardCard3, table.boardCard4 };
+            for (int seat = 1; seat <= 4; seat++)
+            {
+                Sprite sprite = boards[seat - 1].GetComponent<SpriteRenderer>().sprite;
+                string card = sprite == null ? null : sprite.name;
+                if (card != null && card != shown[seat - 1])
+                {
+                    if (tricks.Last().Count == 4) { tricks.Add(new List<KeyValuePair<int, string>>()); }
+                    tricks.Last().Add(new KeyValuePair<int, string>(seat, card));
+                }
+                shown[seat - 1] = card;
+            }
+            List<KeyValuePair<int, string>> trick = tricks.Last().Count == 4 ? new List<KeyValuePair<int, string>>() : tricks.Last();
+            if (table.p2_now && trick.All(p => p.Key != 2) && game.Hand().Count > 0)
+            {
+                List<string> hand = game.Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name).ToList();
+                string card = trick.Count == 0 ? hand[0] : hand.FirstOrDefault(c => c[1] == trick[0].Value[1]) ?? hand[0];
+                Assert.Null(game.Move(verb + " " + card));
+            }
+            else { game.Frame(); }
+        }
+        game.Wait(4f);
+        return tricks;
+    }
+
+    /// <summary>The seat of the best card: trumps +10 over the led suit, a discard scoring 0.</summary>
+    static int Best(List<KeyValuePair<int, string>> trick, char trump)
+    {
+        char led = trick[0].Value[1];
+        return trick.OrderByDescending(p => p.Value[1] == trump ? p.Value[3] - '0' + 10 : p.Value[1] == led ? p.Value[3] - '0' : 0).First().Key;
+    }
+
+    static void EachTrickGoesToItsBestCardWhoseSeatLeadsNext(Game game, List<List<KeyValuePair<int, string>>> tricks, char trump)
+    {
+        for (int i = 0; i < tricks.Count; i++)
+        {
+            Assert.Equal(4, tricks[i].Select(p => p.Key).Distinct().Count());
+            Assert.Equal(4, tricks[i].Count);
+            int winner = Best(tricks[i], trump);
+            if (i + 1 < tricks.Count) { Assert.Equal(winner, tricks[i + 1][0].Key); }
+            else { Assert.Equal(winner, game.Find<SinglePlayer>().max_card); }
+        }
+    }
+
+    [Fact]
+    public void S4_AGameOfEightTricksByClicks_EachWonByItsBestCard()
+    {
+        Game game = Dealt(41, "S");
+        List<List<KeyValuePair<int, string>>> tricks = Play(game);
+        Assert.Equal(8, tricks.Count);
+        Assert.Equal(32, tricks.SelectMany(t => t).Select(p => p.Value).Distinct().Count());
+        EachTrickGoesToItsBestCardWhoseSeatLeadsNext(game, tricks, 'S');
+        NoExceptionLogged();
+    }
+
+
+    [Fact]
+    public void S5_OnAndroidTapsLeadAndFollowAndTheTurnPasses()
+    {
+        Game game = Dealt(51, "H", true);
+        List<List<KeyValuePair<int, string>>> tricks = Play(game, "tap");
+        Assert.Equal(8, tricks.Count);
+        Assert.Contains(tricks, t => t[0].Key == 2);
+        Assert.Contains(tricks, t => t[0].Key != 2 && t.Any(p => p.Key == 2));
+        Assert.All(tricks, t => Assert.Equal(4, t.Count));
+    }
+
+    /// <summary>Gives a seat exactly these cards, in its card lists and rank lists, sorted by rank.</summary>
+    static void Give(SinglePlayer table, int seat, params string[] cards)
+    {
+        foreach (char suit in "HSCD")
+        {
+            List<string> held = cards.Where(c => c[1] == suit).OrderBy(c => c[3]).ToList();
+            typeof(SinglePlayer).GetField("P" + seat + suit).SetValue(table, held.Select(c => Scenes.Prefabs().First(p => p.name == c)).ToList());
+            typeof(SinglePlayer).GetField("P" + suit + seat).SetValue(table, held.Select(c => c[3] - '0').ToList());
+        }
+    }
+
+    /// <summary>Asks a computer seat to play as player_AI does: the trick's led card, its cards so far, their scores.</summary>
+    static void Turn(Game game, int seat, string led, params int[] scores)
+    {
+        SinglePlayer table = game.Find<SinglePlayer>();
+        game.Acting.Run(() =>
+        {
+            table.main_card_type = led;
+            table.update_value = scores.ToList();
+            table.player_count = scores.Count(v => v > 0);
+            table.max_card = table.player_count == 0 ? seat : 0;
+            table.chance();
+            table.Change_Player(seat);
+            table.player_AI();
+        });
+    }
+
+    static string Board(GameObject board)
+    {
+        Sprite sprite = board.GetComponent<SpriteRenderer>().sprite;
+        return sprite == null ? null : sprite.name;
+    }
+
+    [Fact]
+    public void TrickEnd_AFourthComputerCardHandsOnNothing_AndTheWinnersLeadCounts()
+    {
+        Game game = Dealt(61, "S");
+        SinglePlayer table = game.Find<SinglePlayer>();
+        Give(table, 1, "CD_8");
+        Give(table, 3, "CC_1");
+        Give(table, 4, "CC_2");
+        Turn(game, 3, "H2", 8, 3, 0, 2);
+        game.Wait(1.6f);
+        Assert.Equal("CC_1", Board(table.boardCard3));
+        game.Wait(3.5f);
+        Assert.Equal(new List<int> { 2 }, table.PC4);
+        Assert.Null(Board(table.boardCard4));
+        Assert.Equal("CD_8", Board(table.boardCard1));
+        Assert.Equal(8, table.update_value[0]);
+        Assert.True(table.p2_now);
+    }
+
+    [Fact]
+    public void HumanFollow_ScoresTheClickedCard_ATrumpInWinsAndADiscardScoresNothing()
+    {
+        Game game = Dealt(71, "C");
+        SinglePlayer table = game.Find<SinglePlayer>();
+        List<string> hand = game.Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name).ToList();
+        string trump = hand.Last(c => c[1] == 'C');
+        string discard = hand.First(c => c[1] == 'D');
+        Give(table, 3, "CH_1", "CH_2");
+        Give(table, 4, "CH_3", "CH_4");
+        // Seat 1 has led CH_8; the human follows with a card of another suit.
+        System.Action<string> follow = card =>
+        {
+            game.Acting.Run(() =>
+            {
+                table.main_card_type = "H8";
+                table.update_value = new List<int> { 8, 0, 0, 0 };
+                table.player_count = 1;
+                table.max_card = 0;
+                table.Change_Player(2);
+            });
+            Assert.Null(game.Move("click " + card));
+        };
+        follow(trump);
+        Assert.Equal(trump[3] - '0' + 10, table.update_value[1]);
+        game.Wait(6.5f);
+        Assert.True(table.p2_now);
+        Assert.Equal(2, table.max_card);
+        follow(discard);
+        Assert.Equal(0, table.update_value[1]);
+    }
+
+    [Fact]
+    public void ComputerSeat_PlaysEachCardOnce_TrumpsWhenItHoldsNothingElse_AndLeadsItsLastTrump()
+    {
+        Game game = Dealt(81, "S");
+        SinglePlayer table = game.Find<SinglePlayer>();
+        Give(table, 3, "CH_8", "CH_2", "CS_2", "CS_5");
+        Turn(game, 3, " ", 0, 0, 0, 0);
+        game.Wait(1.6f);
+        Assert.Equal("CH_8", Board(table.boardCard3));
+        game.Wait(4f);
+        Turn(game, 3, "H5", 0, 5, 0, 4);
+        game.Wait(1.6f);
+        Assert.Equal("CH_2", Board(table.boardCard3));
+        Assert.Empty(table.P3H);
+        Assert.Empty(table.PH3);
+        game.Wait(4f);
+        Turn(game, 3, "H4", 7, 5, 0, 4);
+        game.Wait(1.6f);
+        Assert.Equal("CS_2", Board(table.boardCard3));
+        game.Wait(3f);
+        Assert.Equal("CS_5", Board(table.boardCard3));
+        Assert.Empty(table.PS3);
+        Assert.Empty(table.P3S);
+        NoExceptionLogged();
+    }
 }
