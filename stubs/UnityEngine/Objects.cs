@@ -160,11 +160,7 @@ namespace UnityEngine
             set { position = parent == null ? value : parent.position + value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-        }
+        public Vector3 localEulerAngles { get { return rotation.eulerAngles; } }
 
         public void SetParent(Transform newParent) { parent = newParent; }
     }

@@ -114,7 +114,6 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current;
         public GameObject currentSelectedGameObject;
-        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
     }
 }
 
