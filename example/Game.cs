@@ -19,7 +19,7 @@ public class Game
     public Game(string scene, bool android = false)
     {
         Application.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
-        Device.sceneLoader = (loading, index) => Load(index == 2 ? "M_Game" : Scenes.Names[index], loading);
+        Device.sceneLoader = (loading, index) => Load(Scenes.Names[index], loading);
         Load(scene, new Device());
     }
 
@@ -52,7 +52,13 @@ public class Game
 
     public T Find<T>() where T : class
     {
-        return Acting.objects.SelectMany(o => o.GetComponents<T>()).FirstOrDefault();
+        return Find<T>(Acting);
+    }
+
+    /// <summary>The first component of that type in the device's scene.</summary>
+    public static T Find<T>(Device device) where T : class
+    {
+        return device.objects.SelectMany(o => o.GetComponents<T>()).FirstOrDefault();
     }
 
     public void Frame()
@@ -160,7 +166,7 @@ public class Game
         if (room == null) { return "no trump here"; }
         foreach (PhotonClient client in room.clients)
         {
-            TouchInput1 touch = client.device.objects.Select(o => o.GetComponent<TouchInput1>()).First(t => t != null);
+            TouchInput1 touch = Find<TouchInput1>(client.device);
             new[] { touch.tr1, touch.tr2, touch.tr3, touch.tr4 }[index].SetActive(true);
         }
         Frame();

@@ -7,7 +7,7 @@ public class OnlineTests : SceneTest
 {
     static TouchInput1 Table(PhotonClient client)
     {
-        return client.device.objects.Select(o => o.GetComponent<TouchInput1>()).First(t => t != null);
+        return Game.Find<TouchInput1>(client.device);
     }
 
     static IEnumerable<TouchInput1> Tables(Game game)
