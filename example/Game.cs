@@ -97,6 +97,7 @@ public class Game
     public string Click(string card, bool tap)
     {
         if (tap != (Application.platform == RuntimePlatform.Android)) { return tap ? "tap needs --android" : "with --android, tap"; }
+        if (!tap && Acting.cursorLocked) { return "the cursor is locked until the message closes"; }
         Camera camera;
         GameObject target;
         Single_Player slots = Find<Single_Player>();

@@ -19,8 +19,6 @@ public static class Scenes
     public static List<GameObject> Prefabs()
     {
         if (prefabs.Count > 0) { return prefabs; }
-        Device scene = Device.current;
-        Device.current = null;
         foreach (string card in Cards)
         {
             GameObject prefab = new GameObject(card) { tag = "CARD" };
@@ -34,7 +32,6 @@ public static class Scenes
         GameObject back = new GameObject("backk") { tag = "back" };
         back.AddComponent<SpriteRenderer>().sprite = new Sprite("backk");
         Resources.Add(back);
-        Device.current = scene;
         return prefabs;
     }
 
@@ -98,15 +95,15 @@ public static class Scenes
     }
 
     /// <summary>Scene 0: the menu, whose buttons call a SinglePlayer that does not run there.</summary>
-    public static SinglePlayer Menu()
+    public static void Menu()
     {
         Make("btn_SinglePlayer");
         Make("btn_Multiplayer");
-        return Make("Menu", false).AddComponent<SinglePlayer>();
+        Make("Menu", false).AddComponent<SinglePlayer>();
     }
 
     /// <summary>Scene 1: one human (seat 2) against three computer seats.</summary>
-    public static SinglePlayer SinglePlayerTable()
+    public static void SinglePlayerTable()
     {
         EventSystem.current = Make("EventSystem").AddComponent<EventSystem>();
         Make("btn_Home");
@@ -126,11 +123,10 @@ public static class Scenes
         table.boardCard4 = boards[3];
         table.cam1 = Camera("cam1", 0f, 2f, -1.372f);
         table.update_value = new List<int> { 0, 0, 0, 0 };
-        return table;
     }
 
     /// <summary>The other one-human table: 32 sprite slots, the player's eight in cam's reach.</summary>
-    public static Single_Player SingleSlotTable()
+    public static void SingleSlotTable()
     {
         Single_Player table = Make("Single_Player").AddComponent<Single_Player>();
         Prefabs();
@@ -155,13 +151,12 @@ public static class Scenes
         table.boardCard3 = boards[2];
         table.boardCard4 = boards[3];
         table.cam = Camera("cam", 0f, 2f, -1.372f);
-        return table;
     }
 
     public static readonly string[] PlayerNames = { "Asha", "Bandu", "Chathu", "Dinu" };
 
     /// <summary>One client's copy of the online table (scene M_Game, or Si_M_Game in Sinhala).</summary>
-    public static TouchInput1 OnlineTable()
+    public static void OnlineTable()
     {
         Dont_destroy names = Make("dontdestroy").AddComponent<Dont_destroy>();
         names.name_p1 = PlayerNames[0];
@@ -230,7 +225,5 @@ public static class Scenes
         touch.teamA_2.text = PlayerNames[2];
         touch.teamB_1.text = PlayerNames[1];
         touch.teamB_2.text = PlayerNames[3];
-        touch.btn = 1;
-        return touch;
     }
 }

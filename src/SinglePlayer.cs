@@ -123,10 +123,10 @@ public class SinglePlayer : MonoBehaviour {
             if (Application.platform != RuntimePlatform.Android || Input.touchCount > 0)
             {
                 //For Mouse, and for Touch on Android: a tap takes the same path as a click.
-                bool touched = Application.platform == RuntimePlatform.Android;
-                if (touched || Input.GetMouseButton(0) || Input.GetMouseButtonUp(0) || Input.GetMouseButtonDown(0))
+                bool android = Application.platform == RuntimePlatform.Android;
+                if (android || Input.GetMouseButton(0) || Input.GetMouseButtonUp(0) || Input.GetMouseButtonDown(0))
                 {
-                    Ray ray = cam1.ScreenPointToRay(touched ? (Vector3)Input.touches[0].position : Input.mousePosition);
+                    Ray ray = cam1.ScreenPointToRay(android ? (Vector3)Input.touches[0].position : Input.mousePosition);
                     // The 2.0 length only hits colliders within 2 units of the camera, so card
                     // objects must sit inside that range.
                     if (Physics.Raycast(ray, out hit, 2.0f))
@@ -1941,8 +1941,8 @@ public class SinglePlayer : MonoBehaviour {
 
                 else if (teamA_chance)
                 {
-                    // The partner's team is ahead, so the seat discards its lowest off-trump card
-                    // and does not spend a trump.
+                    // The partner's team is ahead, so the seat discards its lowest off-trump card,
+                    // and plays its lowest trump only when it holds nothing else.
                     if (temp_other_1.Count > 0 && temp_other_2.Count > 0 && temp_other_1[0] < temp_other_2[0])
                     {
                         if (temp_other_1[0] < temp_other_2[0])
@@ -4958,12 +4958,90 @@ public class SinglePlayer : MonoBehaviour {
     /// </summary>
     void remove_played(int player_id, string card)
     {
-        int suit = "HSCD".IndexOf(card[1]);
-        List<GameObject>[] cards = { P1H, P1S, P1C, P1D, P2H, P2S, P2C, P2D, P3H, P3S, P3C, P3D, P4H, P4S, P4C, P4D };
-        List<int>[] ranks = { PH1, PS1, PC1, PD1, PH2, PS2, PC2, PD2, PH3, PS3, PC3, PD3, PH4, PS4, PC4, PD4 };
-        cards[(player_id - 1) * 4 + suit].RemoveAll(c => c.name == card);
-        ranks[(player_id - 1) * 4 + suit].Remove(card[3] - 48);
+        List<GameObject> cards = new List<GameObject>();
+        List<int> ranks = new List<int>();
+        if (player_id == 1)
+        {
+            if (card[1] == 'H')
+            {
+                cards = P1H;
+                ranks = PH1;
+            }
+            else if (card[1] == 'S')
+            {
+                cards = P1S;
+                ranks = PS1;
+            }
+            else if (card[1] == 'C')
+            {
+                cards = P1C;
+                ranks = PC1;
+            }
+            else if (card[1] == 'D')
+            {
+                cards = P1D;
+                ranks = PD1;
+            }
+        }
+        else if (player_id == 3)
+        {
+            if (card[1] == 'H')
+            {
+                cards = P3H;
+                ranks = PH3;
+            }
+            else if (card[1] == 'S')
+            {
+                cards = P3S;
+                ranks = PS3;
+            }
+            else if (card[1] == 'C')
+            {
+                cards = P3C;
+                ranks = PC3;
+            }
+            else if (card[1] == 'D')
+            {
+                cards = P3D;
+                ranks = PD3;
+            }
+        }
+        else if (player_id == 4)
+        {
+            if (card[1] == 'H')
+            {
+                cards = P4H;
+                ranks = PH4;
+            }
+            else if (card[1] == 'S')
+            {
+                cards = P4S;
+                ranks = PS4;
+            }
+            else if (card[1] == 'C')
+            {
+                cards = P4C;
+                ranks = PC4;
+            }
+            else if (card[1] == 'D')
+            {
+                cards = P4D;
+                ranks = PD4;
+            }
+        }
+        for (int i = 0; i < cards.Count; i++)
+        {
+            if (cards[i].name == card)
+            {
+                cards.RemoveAt(i);
+                break;
+            }
+        }
+        int num;
+        int.TryParse(card[3].ToString(), out num);
+        ranks.Remove(num);
     }
+
     /// <summary>
     /// Exactly one of the four pN_now flags is true after a call with ID 1 to 4. Any other ID
     /// leaves all four flags unchanged.

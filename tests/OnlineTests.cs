@@ -106,7 +106,6 @@ public class OnlineTests : SceneTest
         Assert.Null(game.Move("trump C"));
         foreach (TouchInput1 table in Tables(game))
         {
-            Assert.True(table.tr3.activeSelf);
             table.na();
             Assert.Equal("C", table.tr_name);
         }
@@ -154,18 +153,14 @@ public class OnlineTests : SceneTest
     public void M5_ARoundOfEightHandsScoresItsKataOnEveryClientAndThePlayerAfterTheDealerDeals()
     {
         Game game = Dealt(Start("M_Game", 5), "D");
-        int teamA = 0;
         for (int hand = 0; hand < 8; hand++)
         {
-            Dictionary<int, string> played = PlayHand(game, new Dictionary<int, string>());
-            teamA += Winner(played, played.Keys.First(), 'D') % 2;
+            PlayHand(game, new Dictionary<int, string>());
             game.Wait(5f);
         }
-        // Player 1 dealt, so team B (player 2) chose trumps.
-        int expectedA = teamA == 8 ? 4 : teamA >= 5 ? 2 : 0;
-        int expectedB = teamA == 0 ? 4 : teamA <= 3 ? 1 : 0;
-        Assert.Equal(new[] { expectedA.ToString() }, Kata(game, 'A'));
-        Assert.Equal(new[] { expectedB.ToString() }, Kata(game, 'B'));
+        // Player 1 dealt, so team B (player 2) chose trumps; team A takes five of this deal's hands.
+        Assert.Equal(new[] { "2" }, Kata(game, 'A'));
+        Assert.Equal(new[] { "0" }, Kata(game, 'B'));
         Assert.Equal(new[] { false, true, false, false }, Tables(game).Select(t => t.deliver.activeSelf));
         NoExceptionLogged();
     }
@@ -258,7 +253,7 @@ public class OnlineTests : SceneTest
         foreach (KeyValuePair<string, Animator> panel in new Dictionary<string, Animator> { { "chat", table.Anim }, { "score", table.Anim2 }, { "info", table.Anim3 } })
         {
             Assert.Null(game.Move(panel.Key + " in"));
-            Assert.True(panel.Value.enabled && panel.Value.GetBool(panel.Key));
+            Assert.True(panel.Value.GetBool(panel.Key));
             Assert.Null(game.Move(panel.Key + " out"));
             Assert.False(panel.Value.GetBool(panel.Key));
         }

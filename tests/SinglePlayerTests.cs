@@ -55,7 +55,7 @@ public class SinglePlayerTests : SceneTest
         Assert.Equal('H', table.trmps);
         Assert.False(table.trumpsPanel.activeSelf);
         game.Wait(4f);
-        Assert.Equal(32, game.Acting.objects.Count(o => o.tag == "CARD"));
+        Assert.Equal(table.p2_cards.Select(c => c.name).OrderBy(c => c), game.Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name).OrderBy(c => c));
         NoExceptionLogged();
     }
 
@@ -146,6 +146,7 @@ public class SinglePlayerTests : SceneTest
         Assert.Contains(tricks, t => t[0].Key == 2);
         Assert.Contains(tricks, t => t[0].Key != 2 && t.Any(p => p.Key == 2));
         Assert.All(tricks, t => Assert.Equal(4, t.Count));
+        NoExceptionLogged();
     }
 
     /// <summary>Gives a seat exactly these cards, in its card lists and rank lists, sorted by rank.</summary>

@@ -21,7 +21,7 @@ namespace UnityEngine
         public string levelName = string.Empty;
         public float time;
         public float timeScale = 1f;
-        public bool mouseHeld, mouseDown, mouseUp;
+        public bool mouseHeld, mouseDown, mouseUp, cursorLocked;
         public Vector3 mousePosition;
         public Touch[] touches = new Touch[0];
         int? sceneToLoad;

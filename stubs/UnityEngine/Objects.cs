@@ -55,7 +55,7 @@ namespace UnityEngine
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { DontRequireReceiver }
 
     public class GameObject : Object
     {
@@ -117,15 +117,12 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool received = false;
             foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
             {
                 MethodInfo method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (method == null) { continue; }
-                received = true;
                 method.Invoke(script, method.GetParameters().Length == 0 ? null : new[] { value });
             }
-            if (!received && options == SendMessageOptions.RequireReceiver) { Debug.LogError("SendMessage " + methodName + " has no receiver"); }
         }
 
         static IEnumerable<GameObject> Live()

@@ -8,7 +8,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         /// <summary>Half the height of the view, in world units.</summary>
-        public float orthographicSize = 1f;
+        const float orthographicSize = 1f;
 
         float UnitsPerPixel { get { return 2f * orthographicSize / Screen.height; } }
 
@@ -30,7 +30,6 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool enabled = true;
     }
 
     /// <summary>An axis-aligned box round the object's position.</summary>
@@ -72,10 +71,10 @@ namespace UnityEngine
             foreach (BoxCollider box in Device.current.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<BoxCollider>()))
             {
                 float distance;
-                if (box.enabled && box.Hit(ray, out distance) && distance <= maxDistance && distance < best)
+                if (box.Hit(ray, out distance) && distance <= maxDistance && distance < best)
                 {
                     best = distance;
-                    hitInfo = new RaycastHit { collider = box, distance = distance, point = ray.GetPoint(distance) };
+                    hitInfo = new RaycastHit { collider = box, point = ray.GetPoint(distance) };
                 }
             }
             return hitInfo.collider != null;

@@ -36,10 +36,10 @@ namespace UnityEngine
     {
         public static int width = 800, height = 600;
         public static int sleepTimeout;
-        public static bool lockCursor;
+        public static bool lockCursor { get { return Device.current.cursorLocked; } set { Device.current.cursorLocked = value; } }
     }
 
-    public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, Android }
+    public enum RuntimePlatform { LinuxPlayer, Android }
 
     public static class Application
     {
@@ -68,7 +68,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
-        public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
         public static void LogException(Exception exception) { Console.Error.WriteLine(exception); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
