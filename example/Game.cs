@@ -141,7 +141,7 @@ public class Game
     {
         IEnumerable<GameObject> cards = Acting.objects.Where(o => o.activeInHierarchy && o.tag == "CARD");
         if (room == null) { return cards.Where(o => Math.Abs(o.transform.position.z + 1.372f) < 0.01f).OrderByDescending(o => o.transform.position.x).ToList(); }
-        float seat = new[] { 1f, 271f, 181f, 91f }[acting.player.ID - 1];
+        float seat = Scenes.SeatRotations[acting.player.ID - 1];
         cards = cards.Where(o => Math.Abs(o.transform.localEulerAngles.y - seat) < 0.5f);
         // In anchor order: row 1 runs along -x, rows 2 and 4 along -z, row 3 along +x.
         switch (acting.player.ID)
@@ -220,6 +220,12 @@ public class Game
         return "unknown move: " + words[0];
     }
 
+    /// <summary>A card's name: the name of the sprite it shows.</summary>
+    public static string Name(GameObject card)
+    {
+        return card.GetComponent<SpriteRenderer>().sprite.name;
+    }
+
     static string Sprite(GameObject board)
     {
         SpriteRenderer renderer = board.GetComponent<SpriteRenderer>();
@@ -241,7 +247,7 @@ public class Game
         if (Acting.levelName == "menu") { lines.Add("buttons: single, multi"); }
         else if (single != null)
         {
-            lines.Add("hand: " + string.Join(" ", Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name)));
+            lines.Add("hand: " + string.Join(" ", Hand().Select(Name)));
             lines.Add("board: " + string.Join(" ", new[] { single.boardCard1, single.boardCard2, single.boardCard3, single.boardCard4 }.Select((b, i) => (i + 1) + "=" + Sprite(b))));
             if (single.trumpsPanel.activeInHierarchy) { lines.Add("trump panel: trump S|H|C|D"); }
             if (single.trmps != '\0') { lines.Add("trumps: " + single.trmps + (single.p2_now ? ", your turn" : string.Empty)); }
@@ -254,7 +260,7 @@ public class Game
         }
         else if (touch != null)
         {
-            lines.Add("hand: " + string.Join(" ", Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name)));
+            lines.Add("hand: " + string.Join(" ", Hand().Select(Name)));
             lines.Add("board: " + string.Join(" ", new[] { touch.boardCard1, touch.boardCard2, touch.boardCard3, touch.boardCard4 }.Select((b, i) => (i + 1) + "=" + Sprite(b))));
             lines.Add("text: " + Shown(touch.player_text) + " |" + Shown(touch.player_text2));
             lines.Add("score: A hands " + touch.teamA_score_Hand.text + " kata " + touch.teamA_score_kata.text + ", B hands " + touch.teamB_score_Hand.text + " kata " + touch.teamB_score_kata.text);

@@ -154,6 +154,8 @@ public static class Scenes
     }
 
     public static readonly string[] PlayerNames = { "Asha", "Bandu", "Chathu", "Dinu" };
+    /// <summary>The y rotation of each online seat's cards, players 1 to 4.</summary>
+    public static readonly float[] SeatRotations = { 1f, 271f, 181f, 91f };
 
     /// <summary>One client's copy of the online table (scene M_Game, or Si_M_Game in Sinhala).</summary>
     public static void OnlineTable()
@@ -172,7 +174,7 @@ public static class Scenes
         connection.work_in_game = deal;
         connection.touch = touch;
 
-        Anchors(deal, new[] { 1f, 271f, 181f, 91f });
+        Anchors(deal, SeatRotations);
         deal.list = Prefabs().Select(p => p.transform).ToArray();
         touch.deliver = deal.dilever_btn = Make("deliver");
         touch.cam1 = Camera("cam1", 0f, 2f, -1.372f);

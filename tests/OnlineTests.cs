@@ -36,8 +36,6 @@ public class OnlineTests : SceneTest
         return game;
     }
 
-    static string Name(GameObject card) { return card.GetComponent<SpriteRenderer>().sprite.name; }
-
     /// <summary>The players to play in turn each play their first card of the led suit, else their first card.</summary>
     static Dictionary<int, string> PlayHand(Game game, Dictionary<int, string> played, string verb = "click")
     {
@@ -45,7 +43,7 @@ public class OnlineTests : SceneTest
         {
             int player = ToPlay(game);
             As(game, player);
-            List<string> hand = game.Hand().Select(Name).ToList();
+            List<string> hand = game.Hand().Select(Game.Name).ToList();
             string card = played.Count == 0 ? hand[0] : hand.FirstOrDefault(c => c[1] == played.Values.First()[1]) ?? hand[0];
             Assert.Null(game.Move(verb + " " + card));
             played[player] = card;
@@ -86,8 +84,8 @@ public class OnlineTests : SceneTest
         foreach (PhotonClient client in game.room.clients)
         {
             List<GameObject> cards = client.device.objects.Where(o => o.tag == "CARD").ToList();
-            Assert.Equal(32, cards.Select(Name).Distinct().Count());
-            foreach (float seat in new[] { 1f, 271f, 181f, 91f })
+            Assert.Equal(32, cards.Select(Game.Name).Distinct().Count());
+            foreach (float seat in Scenes.SeatRotations)
             {
                 Assert.Equal(8, cards.Count(c => c.transform.localEulerAngles.y == seat));
             }
@@ -117,7 +115,7 @@ public class OnlineTests : SceneTest
         foreach (TouchInput1 table in Tables(game))
         {
             Assert.Equal(played.OrderBy(p => p.Key).Select(p => p.Value),
-                new[] { table.boardCard1, table.boardCard2, table.boardCard3, table.boardCard4 }.Select(b => b.GetComponent<SpriteRenderer>().sprite.name));
+                new[] { table.boardCard1, table.boardCard2, table.boardCard3, table.boardCard4 }.Select(Game.Name));
             Assert.True(table.Message_Panel.activeSelf);
             Assert.Equal(winner % 2 == 1 ? "Team A got the hand" : "Team B got the hand", table.showingMessage.text);
         }
@@ -131,15 +129,15 @@ public class OnlineTests : SceneTest
     {
         Game game = Dealt(Start("M_Game", 4), "S");
         As(game, 2);
-        string lead = Name(game.Hand().First());
+        string lead = Game.Name(game.Hand().First());
         Assert.Null(game.Move("click " + lead));
         As(game, 3);
-        List<string> hand = game.Hand().Select(Name).ToList();
+        List<string> hand = game.Hand().Select(Game.Name).ToList();
         string offSuit = hand.First(c => c[1] != lead[1]);
         Assert.Contains(hand, c => c[1] == lead[1]);
         Assert.Null(game.Move("click " + offSuit));
         Assert.All(Tables(game), t => Assert.Null(t.boardCard3.GetComponent<SpriteRenderer>().sprite));
-        Assert.Contains(offSuit, game.Hand().Select(Name));
+        Assert.Contains(offSuit, game.Hand().Select(Game.Name));
         HandGoesToTheBestCard(game, PlayHand(game, new Dictionary<int, string> { { 2, lead } }), 'S');
         NoExceptionLogged();
     }

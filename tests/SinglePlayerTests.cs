@@ -39,7 +39,7 @@ public class SinglePlayerTests : SceneTest
         SortedBySuit(table.P3C, table.PC3, 'C');
         SortedBySuit(table.P4D, table.PD4, 'D');
         game.Wait(0.8f);
-        Assert.Equal(table.p2_cards.Take(4).Select(c => c.name), game.Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name));
+        Assert.Equal(table.p2_cards.Take(4).Select(c => c.name), game.Hand().Select(Game.Name));
         Assert.False(table.trumpsPanel.activeSelf);
         game.Wait(0.2f);
         Assert.True(table.trumpsPanel.activeSelf);
@@ -55,7 +55,7 @@ public class SinglePlayerTests : SceneTest
         Assert.Equal('H', table.trmps);
         Assert.False(table.trumpsPanel.activeSelf);
         game.Wait(4f);
-        Assert.Equal(table.p2_cards.Select(c => c.name).OrderBy(c => c), game.Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name).OrderBy(c => c));
+        Assert.Equal(table.p2_cards.Select(c => c.name).OrderBy(c => c), game.Hand().Select(Game.Name).OrderBy(c => c));
         NoExceptionLogged();
     }
 
@@ -84,8 +84,7 @@ public class SinglePlayerTests : SceneTest
             GameObject[] boards = { table.boardCard1, table.boardCard2, table.boardCard3, table.boardCard4 };
             for (int seat = 1; seat <= 4; seat++)
             {
-                Sprite sprite = boards[seat - 1].GetComponent<SpriteRenderer>().sprite;
-                string card = sprite == null ? null : sprite.name;
+                string card = Board(boards[seat - 1]);
                 if (card != null && card != shown[seat - 1])
                 {
                     if (tricks.Last().Count == 4) { tricks.Add(new List<KeyValuePair<int, string>>()); }
@@ -96,7 +95,7 @@ public class SinglePlayerTests : SceneTest
             List<KeyValuePair<int, string>> trick = tricks.Last().Count == 4 ? new List<KeyValuePair<int, string>>() : tricks.Last();
             if (table.p2_now && trick.All(p => p.Key != 2) && game.Hand().Count > 0)
             {
-                List<string> hand = game.Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name).ToList();
+                List<string> hand = game.Hand().Select(Game.Name).ToList();
                 string card = trick.Count == 0 ? hand[0] : hand.FirstOrDefault(c => c[1] == trick[0].Value[1]) ?? hand[0];
                 Assert.Null(game.Move(verb + " " + card));
             }
@@ -206,7 +205,7 @@ public class SinglePlayerTests : SceneTest
     {
         Game game = Dealt(71, "C");
         SinglePlayer table = game.Find<SinglePlayer>();
-        List<string> hand = game.Hand().Select(c => c.GetComponent<SpriteRenderer>().sprite.name).ToList();
+        List<string> hand = game.Hand().Select(Game.Name).ToList();
         string trump = hand.Last(c => c[1] == 'C');
         string discard = hand.First(c => c[1] == 'D');
         Give(table, 3, "CH_1", "CH_2");
