@@ -10,7 +10,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 	#region Variables defintions
 
 	private List<GameObject> touchList = new List<GameObject>();
-	private GameObject[] touchsOld;
+	private GameObject[] touchsOld = new GameObject[0];
 	RaycastHit hit;
 	public int max_card = 2;
 
@@ -421,7 +421,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 						touchOld.SendMessage ("OnTouchExit", hit.point, SendMessageOptions.DontRequireReceiver);
 					}
 				}
-			} catch (System.Exception) {
+			} catch (System.Exception e) {
+				Debug.LogException (e);
 			}
 		} else if (Input.touchCount > 0) {
 			foreach (Touch touch in Input.touches) {
@@ -928,7 +929,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 							try{
 							Destroy (regenerateEnemies [i]);
 
-							photonView.RPC("des",PhotonTargets.AllBuffered,i);
+							photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
 
 							i = regenerateEnemies.Length;
 							}catch{
@@ -948,7 +949,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 						if (regenerateEnemies [i].transform.position.z == z) {
 							try{
 						Destroy (regenerateEnemies [i]);
-						photonView.RPC("des",PhotonTargets.AllBuffered,i);
+						photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
 
 						i = regenerateEnemies.Length;
 							}catch{
@@ -967,7 +968,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 					if (regenerateEnemies [i].transform.position.y == y) {
 						if (regenerateEnemies [i].transform.position.z == 1.349f) {
 							Destroy (regenerateEnemies [i]);
-						photonView.RPC("des",PhotonTargets.AllBuffered,i);
+						photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
 
 						i = regenerateEnemies.Length;
 						}
@@ -984,7 +985,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 						if (regenerateEnemies [i].transform.position.z == z) {
 							
 						Destroy (regenerateEnemies [i]);
-						photonView.RPC("des",PhotonTargets.AllBuffered,i);
+						photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
 						i = regenerateEnemies.Length;
 						}
 					}
@@ -993,10 +994,10 @@ public class TouchInput1 : Photon.MonoBehaviour
 		}
 	}
 	[PunRPC]
-	public void des(int i){
+	public void des(float x,float y,float z){
 		GameObject[] regenerateEnemies = GameObject.FindGameObjectsWithTag ("back");
 		try{
-			PhotonNetwork.Destroy (regenerateEnemies [i]);
+			PhotonNetwork.Destroy (regenerateEnemies.First (back => back.transform.position.x == x && back.transform.position.y == y && back.transform.position.z == z));
 		}catch{
 			Debug.Log ("none");
 		}

@@ -277,8 +277,8 @@ public class testS1 : MonoBehaviour {
             PhotonNetwork.Instantiate("backk", card_37.position, card_37.rotation, 0);
             PhotonNetwork.Instantiate("backk", card_38.position, card_38.rotation, 0);
         }
-        // Step at count 60 deals list[28] to list[31] to the first half of the x -1.38 row; only
-        // two of its four cards get backs.
+        // Step at count 60 deals list[28] to list[31] to the first half of the x -1.38 row, with
+        // backs.
         if (count == G)
         {
 
@@ -293,6 +293,8 @@ public class testS1 : MonoBehaviour {
             card_44.gameObject.transform.position = new Vector3(-1.379f, 1.104f, 0.094f);
             PhotonNetwork.Instantiate("backk", card_41.position, card_41.rotation, 0);
             PhotonNetwork.Instantiate("backk", card_42.position, card_42.rotation, 0);
+            PhotonNetwork.Instantiate("backk", card_43.position, card_43.rotation, 0);
+            PhotonNetwork.Instantiate("backk", card_44.position, card_44.rotation, 0);
         }
         // Step at count 70 deals list[16] to list[19] to the second half of the z -1.372 row,
         // without backs.

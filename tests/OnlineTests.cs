@@ -89,7 +89,7 @@ public class OnlineTests : SceneTest
             {
                 Assert.Equal(8, cards.Count(c => c.transform.localEulerAngles.y == seat));
             }
-            Assert.Equal(14, client.device.objects.Count(o => o.tag == "back"));
+            Assert.Equal(16, client.device.objects.Count(o => o.tag == "back"));
             Assert.False(Table(client).deliver.activeSelf);
         }
         Assert.NotEqual(Scenes.Cards, game.Find<testS1>().list.Select(t => t.name));
@@ -140,6 +140,29 @@ public class OnlineTests : SceneTest
         Assert.Contains(offSuit, game.Hand().Select(Game.Name));
         HandGoesToTheBestCard(game, PlayHand(game, new Dictionary<int, string> { { 2, lead } }), 'S');
         NoExceptionLogged();
+    }
+
+    [Fact]
+    public void Backs_APlayedCardTakesOnlyItsOwnBackOnEveryClient_WhenAClientGetsThePlaysTogether()
+    {
+        Game game = Dealt(Start("M_Game", 4), "S");
+        As(game, 2);
+        List<string> hand2 = game.Hand().Select(Game.Name).ToList();
+        As(game, 3);
+        List<string> hand3 = game.Hand().Select(Game.Name).ToList();
+        // The second four cards of rows 2 and 3 have backs; player 3 follows suit when it can.
+        string lead = hand2.Skip(4).First(c => hand3.Skip(4).Any(f => f[1] == c[1] || hand3.All(h => h[1] != c[1])));
+        string follow = hand3.Skip(4).First(f => f[1] == lead[1] || hand3.All(h => h[1] != lead[1]));
+        As(game, 4);
+        Assert.Null(game.Move("offline on"));
+        As(game, 2);
+        Assert.Null(game.Move("click " + lead));
+        As(game, 3);
+        Assert.Null(game.Move("click " + follow));
+        As(game, 4);
+        Assert.Null(game.Move("offline off"));
+        game.Wait(0.5f);
+        Assert.All(game.room.clients, c => Assert.Equal(14, c.device.objects.Count(o => o.tag == "back")));
     }
 
     static IEnumerable<string> Kata(Game game, char team)
