@@ -220,12 +220,11 @@ public class SinglePlayer : MonoBehaviour {
                                 }
                                 Destroy(hitObject);
                                 print("player_count++ = " + player_count);
-                                // Passes the turn to seat 3 and lets it play. chance() runs after
-                                // the AI call, so seat 3 decides using the flags from before the
-                                // human's card.
+                                // Passes the turn to seat 3 and lets it play. chance() runs before
+                                // the AI call, so seat 3 decides with the human's card counted.
                                 Change_Player(3);
-                                player_AI();
                                 chance();
+                                player_AI();
                             }
                             else
                             {
@@ -309,6 +308,7 @@ public class SinglePlayer : MonoBehaviour {
                                 if (card_type[0] != main_card_type[0] && card_type[0] != trmps) { update_value[1] = 0; }
                                 Destroy(hitObject);
                                 print("player_count++ = " + player_count);
+                                chance();
                                 if (player_count < 4)
                                 {
                                     Change_Player(3);
@@ -320,7 +320,6 @@ public class SinglePlayer : MonoBehaviour {
                                     p2_now = false;
                                     StartCoroutine(selectedCardDely(2));
                                 }
-                                chance();
                             }
                         }
                     }
@@ -832,7 +831,7 @@ public class SinglePlayer : MonoBehaviour {
                     selected_card = "C" + other_1 + "_" + "8".ToString();
                     update_value[2] = 8;
                     temp_other_1.Remove(8);
-                    temp_int_main.Remove(8);
+                    suit_pack(selected_card).Remove(8);
                     main_card = selected_card;
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
                     StartCoroutine(selectedCardDely(3));
@@ -863,7 +862,7 @@ public class SinglePlayer : MonoBehaviour {
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
                     update_value[2] = 8;
                     temp_other_2.Remove(8);
-                    temp_int_main.Remove(8);
+                    suit_pack(selected_card).Remove(8);
                     StartCoroutine(selectedCardDely(3));
                     print("max_card == 3 -> StartCoroutine (selectedCardDely (3))");
                     if (other_2 == "S")
@@ -893,7 +892,7 @@ public class SinglePlayer : MonoBehaviour {
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
                     update_value[2] = 8;
                     temp_other_3.Remove(8);
-                    temp_int_main.Remove(8);
+                    suit_pack(selected_card).Remove(8);
                     StartCoroutine(selectedCardDely(3));
                     print("max_card == 3 -> StartCoroutine (selectedCardDely (3))");
                     if (other_3 == "S")
@@ -956,7 +955,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[2] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS3.Remove(temp_other_1[0]);
@@ -984,7 +983,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[2] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS3.Remove(temp_other_2[0]);
@@ -1012,7 +1011,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[2] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS3.Remove(temp_other_3[0]);
@@ -1057,7 +1056,7 @@ public class SinglePlayer : MonoBehaviour {
                             PC3.Remove(7);
                         }
                         update_value[2] = 7;
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         temp_other_1.Remove(7);
@@ -1105,7 +1104,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[2] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS3.Remove(temp_other_1[0]);
@@ -1133,7 +1132,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[2] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS3.Remove(temp_other_2[0]);
@@ -1161,7 +1160,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[2] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS3.Remove(temp_other_3[0]);
@@ -1206,7 +1205,7 @@ public class SinglePlayer : MonoBehaviour {
                             PC3.Remove(7);
                         }
                         update_value[2] = 7;
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         temp_other_2.Remove(7);
@@ -1253,7 +1252,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[2] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS3.Remove(temp_other_1[0]);
@@ -1281,7 +1280,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[2] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS3.Remove(temp_other_2[0]);
@@ -1309,7 +1308,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[2] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS3.Remove(temp_other_3[0]);
@@ -1355,7 +1354,7 @@ public class SinglePlayer : MonoBehaviour {
                         }
                         update_value[2] = 7;
                         temp_other_3.Remove(7);
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         StartCoroutine(selectedCardDely(3));
@@ -1368,7 +1367,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                     update_value[2] = temp_other_1[0];
-                    temp_int_main.Remove(temp_other_1[0]);
+                    suit_pack(selected_card).Remove(temp_other_1[0]);
                     if (other_1 == "S")
                     {
                         PS3.Remove(temp_other_1[0]);
@@ -1396,7 +1395,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                     update_value[2] = temp_other_2[0];
-                    temp_int_main.Remove(temp_other_2[0]);
+                    suit_pack(selected_card).Remove(temp_other_2[0]);
                     if (other_2 == "S")
                     {
                         PS3.Remove(temp_other_2[0]);
@@ -1424,7 +1423,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                     update_value[2] = temp_other_3[0];
-                    temp_int_main.Remove(temp_other_3[0]);
+                    suit_pack(selected_card).Remove(temp_other_3[0]);
                     if (other_3 == "S")
                     {
                         PS3.Remove(temp_other_3[0]);
@@ -2159,8 +2158,7 @@ public class SinglePlayer : MonoBehaviour {
                 other_2 = "H";
                 other_3 = "C";
             }
-            // Seat 4 leads when max_card is 4. Seat 4 never sets temp_int_main in its trump
-            // switch, so it reuses whatever list the last seat left there.
+            // Seat 4 leads when max_card is 4.
             if (max_card == 4)
             {
                 print("max_card == 4");
@@ -2176,7 +2174,7 @@ public class SinglePlayer : MonoBehaviour {
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[3] = 8;
                         temp_other_1.Remove(8);
-                        temp_int_main.Remove(8);
+                        suit_pack(selected_card).Remove(8);
                         StartCoroutine(selectedCardDely(4));
                         print("max_card == 4 -> StartCoroutine (selectedCardDely (4))");
                         if (other_1 == "S")
@@ -2208,7 +2206,7 @@ public class SinglePlayer : MonoBehaviour {
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[3] = 8;
                         temp_other_2.Remove(8);
-                        temp_int_main.Remove(8);
+                        suit_pack(selected_card).Remove(8);
                         StartCoroutine(selectedCardDely(4));
                         print("max_card == 4 -> StartCoroutine (selectedCardDely (4))");
                         if (other_2 == "S")
@@ -2241,7 +2239,7 @@ public class SinglePlayer : MonoBehaviour {
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[3] = 8;
                         temp_other_3.Remove(8);
-                        temp_int_main.Remove(8);
+                        suit_pack(selected_card).Remove(8);
                         StartCoroutine(selectedCardDely(4));
                         print("max_card == 4 -> StartCoroutine (selectedCardDely (4))");
                         if (other_3 == "S")
@@ -2302,7 +2300,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[3] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS4.Remove(temp_other_1[0]);
@@ -2330,7 +2328,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[3] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS4.Remove(temp_other_2[0]);
@@ -2358,7 +2356,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[3] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS4.Remove(temp_other_3[0]);
@@ -2403,7 +2401,7 @@ public class SinglePlayer : MonoBehaviour {
                             PC4.Remove(7);
                         }
                         update_value[3] = 7;
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         temp_other_1.Remove(7);
@@ -2451,7 +2449,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[3] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS4.Remove(temp_other_1[0]);
@@ -2480,7 +2478,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[3] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS4.Remove(temp_other_2[0]);
@@ -2509,7 +2507,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[3] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS4.Remove(temp_other_3[0]);
@@ -2555,7 +2553,7 @@ public class SinglePlayer : MonoBehaviour {
                         }
                         update_value[3] = 7;
                         temp_other_2.Remove(7);
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         StartCoroutine(selectedCardDely(4));
@@ -2602,7 +2600,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[3] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS4.Remove(temp_other_1[0]);
@@ -2631,7 +2629,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[3] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS4.Remove(temp_other_2[0]);
@@ -2660,7 +2658,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[3] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS4.Remove(temp_other_3[0]);
@@ -2706,7 +2704,7 @@ public class SinglePlayer : MonoBehaviour {
                         }
                         update_value[3] = 7;
                         temp_other_3.Remove(7);
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         StartCoroutine(selectedCardDely(4));
@@ -2720,7 +2718,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                     update_value[3] = temp_other_1[0];
-                    temp_int_main.Remove(temp_other_1[0]);
+                    suit_pack(selected_card).Remove(temp_other_1[0]);
                     if (other_1 == "S")
                     {
                         PS4.Remove(temp_other_1[0]);
@@ -2748,7 +2746,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                     update_value[3] = temp_other_2[0];
-                    temp_int_main.Remove(temp_other_2[0]);
+                    suit_pack(selected_card).Remove(temp_other_2[0]);
                     if (other_2 == "S")
                     {
                         PS4.Remove(temp_other_2[0]);
@@ -2776,7 +2774,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                     update_value[3] = temp_other_3[0];
-                    temp_int_main.Remove(temp_other_3[0]);
+                    suit_pack(selected_card).Remove(temp_other_3[0]);
                     if (other_3 == "S")
                     {
                         PS4.Remove(temp_other_3[0]);
@@ -2804,7 +2802,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + trmps.ToString() + "_" + temp_trumps[0].ToString();
                     update_value[3] = temp_trumps[0] + 10;
-                    temp_int_main.Remove(temp_trumps[0]);
+                    suit_pack(selected_card).Remove(temp_trumps[0]);
                     if (trmps.ToString() == "S")
                     {
                         PS4.Remove(temp_trumps[0]);
@@ -3545,7 +3543,7 @@ public class SinglePlayer : MonoBehaviour {
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[0] = 8;
                         temp_other_1.Remove(8);
-                        temp_int_main.Remove(8);
+                        suit_pack(selected_card).Remove(8);
                         StartCoroutine(selectedCardDely(1));
                         print("max_card == 1 -> StartCoroutine (selectedCardDely (1))");
                         if (other_1 == "S")
@@ -3577,7 +3575,7 @@ public class SinglePlayer : MonoBehaviour {
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[0] = 8;
                         temp_other_2.Remove(8);
-                        temp_int_main.Remove(8);
+                        suit_pack(selected_card).Remove(8);
                         StartCoroutine(selectedCardDely(1));
                         print("max_card == 1 -> StartCoroutine (selectedCardDely (1))");
                         if (other_2 == "S")
@@ -3610,7 +3608,7 @@ public class SinglePlayer : MonoBehaviour {
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[0] = 8;
                         temp_other_3.Remove(8);
-                        temp_int_main.Remove(8);
+                        suit_pack(selected_card).Remove(8);
                         StartCoroutine(selectedCardDely(1));
                         print("max_card == 1 -> StartCoroutine (selectedCardDely (1))");
                         if (other_3 == "S")
@@ -3671,7 +3669,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[0] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS1.Remove(temp_other_1[0]);
@@ -3699,7 +3697,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[0] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS1.Remove(temp_other_2[0]);
@@ -3727,7 +3725,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[0] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS1.Remove(temp_other_3[0]);
@@ -3773,7 +3771,7 @@ public class SinglePlayer : MonoBehaviour {
                         }
                         update_value[0] = 7;
                         temp_other_1.Remove(7);
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         StartCoroutine(selectedCardDely(1));
@@ -3820,7 +3818,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[0] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS1.Remove(temp_other_1[0]);
@@ -3848,7 +3846,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[0] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS1.Remove(temp_other_2[0]);
@@ -3876,7 +3874,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[0] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS1.Remove(temp_other_3[0]);
@@ -3922,7 +3920,7 @@ public class SinglePlayer : MonoBehaviour {
                         }
                         update_value[0] = 7;
                         temp_other_2.Remove(7);
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         StartCoroutine(selectedCardDely(1));
@@ -3969,7 +3967,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                             update_value[0] = temp_other_1[0];
-                            temp_int_main.Remove(temp_other_1[0]);
+                            suit_pack(selected_card).Remove(temp_other_1[0]);
                             if (other_1 == "S")
                             {
                                 PS1.Remove(temp_other_1[0]);
@@ -3997,7 +3995,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                             update_value[0] = temp_other_2[0];
-                            temp_int_main.Remove(temp_other_2[0]);
+                            suit_pack(selected_card).Remove(temp_other_2[0]);
                             if (other_2 == "S")
                             {
                                 PS1.Remove(temp_other_2[0]);
@@ -4025,7 +4023,7 @@ public class SinglePlayer : MonoBehaviour {
                         {
                             selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                             update_value[0] = temp_other_3[0];
-                            temp_int_main.Remove(temp_other_3[0]);
+                            suit_pack(selected_card).Remove(temp_other_3[0]);
                             if (other_3 == "S")
                             {
                                 PS1.Remove(temp_other_3[0]);
@@ -4071,7 +4069,7 @@ public class SinglePlayer : MonoBehaviour {
                         }
                         update_value[0] = 7;
                         temp_other_3.Remove(7);
-                        temp_int_main.Remove(7);
+                        suit_pack(selected_card).Remove(7);
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         StartCoroutine(selectedCardDely(1));
@@ -4084,7 +4082,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_1 + "_" + temp_other_1[0].ToString();
                     update_value[0] = temp_other_1[0];
-                    temp_int_main.Remove(temp_other_1[0]);
+                    suit_pack(selected_card).Remove(temp_other_1[0]);
                     if (other_1 == "S")
                     {
                         PS1.Remove(temp_other_1[0]);
@@ -4112,7 +4110,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_2 + "_" + temp_other_2[0].ToString();
                     update_value[0] = temp_other_2[0];
-                    temp_int_main.Remove(temp_other_2[0]);
+                    suit_pack(selected_card).Remove(temp_other_2[0]);
                     if (other_2 == "S")
                     {
                         PS1.Remove(temp_other_2[0]);
@@ -4140,7 +4138,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + other_3 + "_" + temp_other_3[0].ToString();
                     update_value[0] = temp_other_3[0];
-                    temp_int_main.Remove(temp_other_3[0]);
+                    suit_pack(selected_card).Remove(temp_other_3[0]);
                     if (other_3 == "S")
                     {
                         PS1.Remove(temp_other_3[0]);
@@ -4168,7 +4166,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     selected_card = "C" + trmps.ToString() + "_" + temp_trumps[0].ToString();
                     update_value[0] = temp_trumps[0] + 10;
-                    temp_int_main.Remove(temp_trumps[0]);
+                    suit_pack(selected_card).Remove(temp_trumps[0]);
                     print(temp_trumps[0].ToString() + " Trump >>>");
                     if (trmps.ToString() == "S")
                     {
@@ -4858,14 +4856,14 @@ public class SinglePlayer : MonoBehaviour {
             player_count++;
             print("player_count++ = " + player_count);
             // While the trick is open, the turn passes to the next seat in the order 3 → 4 → 1 → 2.
-            // player_AI is then called for that seat before chance() updates the team flags, so the
-            // next seat decides using the flags as they stood before this card counted.
+            // chance() updates the team flags first, so the next seat decides with this card
+            // counted.
+            chance();
             if (player_count < 4)
             {
                 Change_Player(4);
                 player_AI();
             }
-            chance();
         }
         else if (player_id == 4)
         {
@@ -4873,12 +4871,12 @@ public class SinglePlayer : MonoBehaviour {
             boardCard4.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(selected_card);
             player_count++;
             print("player_count++ = " + player_count);
+            chance();
             if (player_count < 4)
             {
                 Change_Player(1);
                 player_AI();
             }
-            chance();
         }
         else if (player_id == 1)
         {
@@ -4886,12 +4884,12 @@ public class SinglePlayer : MonoBehaviour {
             boardCard1.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(selected_card);
             player_count++;
             print("player_count++ = " + player_count);
+            chance();
             if (player_count < 4)
             {
                 Change_Player(2);
                 player_AI();
             }
-            chance();
         }
         // The trick ends on the fourth card. player_count is reset to 0 and the winner is found
         // from update_value. The scores are cleared before the winner is asked to lead, because
@@ -4954,7 +4952,8 @@ public class SinglePlayer : MonoBehaviour {
     }
     /// <summary>
     /// Takes a computer seat's played card, such as "CS_5", out of that seat's card list and rank
-    /// list of its suit. A list that no longer holds it is left as it is.
+    /// list of its suit, and its rank out of the suit's pack list. A list that no longer holds it
+    /// is left as it is.
     /// </summary>
     void remove_played(int player_id, string card)
     {
@@ -5040,6 +5039,27 @@ public class SinglePlayer : MonoBehaviour {
         int num;
         int.TryParse(card[3].ToString(), out num);
         ranks.Remove(num);
+        suit_pack(card).Remove(num);
+    }
+    /// <summary>
+    /// The pack list of a card's suit, such as spades_pack for "CS_5": the ranks of that suit that
+    /// no seat has played yet.
+    /// </summary>
+    List<int> suit_pack(string card)
+    {
+        if (card[1] == 'H')
+        {
+            return heart_pack;
+        }
+        else if (card[1] == 'S')
+        {
+            return spades_pack;
+        }
+        else if (card[1] == 'C')
+        {
+            return clubs_pack;
+        }
+        return diamond_pack;
     }
 
     /// <summary>

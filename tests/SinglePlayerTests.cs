@@ -233,6 +233,48 @@ public class SinglePlayerTests : SceneTest
     }
 
     [Fact]
+    public void NextSeats_DecideWithTheCardJustPlayedCounted()
+    {
+        Game game = Dealt(91, "S");
+        SinglePlayer table = game.Find<SinglePlayer>();
+        string lead = game.Hand().Select(Game.Name).First(c => c[1] == 'H');
+        Give(table, 3, "CS_2", "CD_3");
+        Give(table, 4, "CH_2", "CH_8");
+        // The human's heart puts team B ahead, so seat 3 trumps it; that puts team A ahead, so seat 4 plays its 8.
+        Assert.Null(game.Move("click " + lead));
+        game.Wait(1.6f);
+        Assert.Equal("CS_2", Board(table.boardCard3));
+        game.Wait(1.5f);
+        Assert.Equal("CH_8", Board(table.boardCard4));
+    }
+
+    [Fact]
+    public void Packs_HoldTheRanksNoSeatHasPlayed_WhicheverSeatLeadsOrFollows()
+    {
+        Game game = Dealt(92, "S");
+        SinglePlayer table = game.Find<SinglePlayer>();
+        // Seat 3 leads CH_8 and seats 4 and 1 discard; seat 4 leads CD_8 and seat 1 follows; seat 1 leads CH_7.
+        Give(table, 3, "CH_8");
+        Give(table, 4, "CC_1");
+        Give(table, 1, "CD_3");
+        Turn(game, 3, " ", 0, 0, 0, 0);
+        game.Wait(5f);
+        Give(table, 4, "CD_8");
+        Give(table, 1, "CD_4");
+        Turn(game, 4, " ", 0, 0, 0, 0);
+        game.Wait(3.5f);
+        Give(table, 1, "CH_7");
+        Turn(game, 1, " ", 0, 0, 0, 0);
+        game.Wait(2f);
+        Assert.Equal("CH_7", Board(table.boardCard1));
+        Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, table.heart_pack.OrderBy(r => r));
+        Assert.Equal(Enumerable.Range(1, 8), table.spades_pack.OrderBy(r => r));
+        Assert.Equal(Enumerable.Range(2, 7), table.clubs_pack.OrderBy(r => r));
+        Assert.Equal(new[] { 1, 2, 5, 6, 7 }, table.diamond_pack.OrderBy(r => r));
+        NoExceptionLogged();
+    }
+
+    [Fact]
     public void ComputerSeat_PlaysEachCardOnce_TrumpsWhenItHoldsNothingElse_AndLeadsItsLastTrump()
     {
         Game game = Dealt(81, "S");
