@@ -150,7 +150,8 @@ public class OnlineTests : SceneTest
         List<string> hand2 = game.Hand().Select(Game.Name).ToList();
         As(game, 3);
         List<string> hand3 = game.Hand().Select(Game.Name).ToList();
-        // The second four cards of rows 2 and 3 have backs; player 3 follows suit when it can.
+        // The second four cards of rows 2 and 3 have backs; player 3 follows suit when it can. Player 4
+        // is offline while they play, so both plays reach its client in one frame.
         string lead = hand2.Skip(4).First(c => hand3.Skip(4).Any(f => f[1] == c[1] || hand3.All(h => h[1] != c[1])));
         string follow = hand3.Skip(4).First(f => f[1] == lead[1] || hand3.All(h => h[1] != lead[1]));
         As(game, 4);
