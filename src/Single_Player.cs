@@ -54,10 +54,8 @@ public class Single_Player : MonoBehaviour {
 	void Shffle() {
 		int counter = m_Card_Pack_ID.Count;
 		for (int i = 0; i < counter; i++) {
-			// Fisher-Yates: picks a slot in [i, counter-1]. Random.Range(0f,1f) can return 1,
-			// which would give i + (counter - i) = counter and run one past the end, so the float
-			// range must stay below 1 for this index to be valid.
-			int Positio = i + (int)(Random.Range (0f, 1f) * (counter - i));
+			// Fisher-Yates: picks a slot in [i, counter-1]; the int range leaves out its maximum.
+			int Positio = Random.Range (i, counter);
 			int temp_Card_id = m_Card_Pack_ID [i];
 			m_Card_Pack_ID [i] = m_Card_Pack_ID [Positio];
 			m_Card_Pack_ID [Positio] = temp_Card_id;
