@@ -68,14 +68,14 @@ public class testS1 : MonoBehaviour {
     {
         for (int i = 0; i < list.Length; i++)                      //以陣列大小的次數來進行一次步驟
         {
-            Transform _gameObject = list[i];          //任一張卡牌存在一個變數中
+            Transform card = list[i];          //任一張卡牌存在一個變數中
 
             // Random.Range with int arguments excludes the upper bound, so random_num stays inside
             // the array and may equal i, leaving that card in place.
             int random_num = Random.Range(i, list.Length);         //在i和牌的總數中取隨機數來用
 
             list[i] = list[random_num];                            //按照亂數來排入陣列
-            list[random_num] = _gameObject;                        //亂數的號碼放入一開始的陣列中
+            list[random_num] = card;                        //亂數的號碼放入一開始的陣列中
             print(list[i]);        //顯示目前牌的排列
             
         }
@@ -179,10 +179,10 @@ public class testS1 : MonoBehaviour {
         if (count == A)
         {
             Shuffle();
-            GameObject gag = PhotonNetwork.Instantiate(list[4].name.ToString(), card_21.position, card_21.rotation, 0);
-            GameObject fhdh = PhotonNetwork.Instantiate(list[5].name.ToString(), card_22.position, card_22.rotation, 0);
-            GameObject efw = PhotonNetwork.Instantiate(list[6].name.ToString(), card_23.position, card_23.rotation, 0);
-            GameObject dfdf = PhotonNetwork.Instantiate(list[7].name.ToString(), card_24.position, card_24.rotation, 0);
+            PhotonNetwork.Instantiate(list[4].name, card_21.position, card_21.rotation, 0);
+            PhotonNetwork.Instantiate(list[5].name, card_22.position, card_22.rotation, 0);
+            PhotonNetwork.Instantiate(list[6].name, card_23.position, card_23.rotation, 0);
+            PhotonNetwork.Instantiate(list[7].name, card_24.position, card_24.rotation, 0);
 
             // Anchors are nudged 0.001 after spawning, so the spawns use the base position and the
             // anchors sit slightly off until the next call resets them.
@@ -195,10 +195,10 @@ public class testS1 : MonoBehaviour {
         // Step at count 10 deals list[8] to list[11] to the row at z 1.35.
         if (count == B)
         {
-            GameObject _nj = PhotonNetwork.Instantiate(list[8].name.ToString(), card_31.position, card_31.rotation, 0);
-            GameObject _kk = PhotonNetwork.Instantiate(list[9].name.ToString(), card_32.position, card_32.rotation, 0);
-            GameObject nkm = PhotonNetwork.Instantiate(list[10].name.ToString(), card_33.position, card_33.rotation, 0);
-            GameObject gere = PhotonNetwork.Instantiate(list[11].name.ToString(), card_34.position, card_34.rotation, 0);
+            PhotonNetwork.Instantiate(list[8].name, card_31.position, card_31.rotation, 0);
+            PhotonNetwork.Instantiate(list[9].name, card_32.position, card_32.rotation, 0);
+            PhotonNetwork.Instantiate(list[10].name, card_33.position, card_33.rotation, 0);
+            PhotonNetwork.Instantiate(list[11].name, card_34.position, card_34.rotation, 0);
 
             card_31.gameObject.transform.position = new Vector3(-0.75f, 1.104f, 1.349f);
             card_32.gameObject.transform.position = new Vector3(-0.54f, 1.104f, 1.349f);
@@ -208,10 +208,10 @@ public class testS1 : MonoBehaviour {
         // Step at count 20 deals list[12] to list[15] to the second half of the row at x -1.38.
         if (count == C)
         {
-            GameObject trr = PhotonNetwork.Instantiate(list[12].name.ToString(), card_45.position, card_45.rotation, 0);
-            GameObject hfg = PhotonNetwork.Instantiate(list[13].name.ToString(), card_46.position, card_46.rotation, 0);
-            GameObject tyut = PhotonNetwork.Instantiate(list[14].name.ToString(), card_47.position, card_47.rotation, 0);
-            GameObject rete = PhotonNetwork.Instantiate(list[15].name.ToString(), card_48.position, card_48.rotation, 0);
+            PhotonNetwork.Instantiate(list[12].name, card_45.position, card_45.rotation, 0);
+            PhotonNetwork.Instantiate(list[13].name, card_46.position, card_46.rotation, 0);
+            PhotonNetwork.Instantiate(list[14].name, card_47.position, card_47.rotation, 0);
+            PhotonNetwork.Instantiate(list[15].name, card_48.position, card_48.rotation, 0);
 
             card_45.gameObject.transform.position = new Vector3(-1.379f, 1.104f, -0.116f);
             card_46.gameObject.transform.position = new Vector3(-1.379f, 1.104f, -0.326f);
@@ -222,11 +222,11 @@ public class testS1 : MonoBehaviour {
         // instance is kept in tempe.
         if (count == D)
         {
-            tempe = PhotonNetwork.Instantiate(list[0].name.ToString(), card_1.position, card_1.rotation, 0);
-            GameObject cc = PhotonNetwork.Instantiate(list[1].name.ToString(), card_2.position, card_2.rotation, 0);
-            GameObject co = PhotonNetwork.Instantiate(list[2].name.ToString(), card_3.position, card_3.rotation, 0);
-            GameObject dds = PhotonNetwork.Instantiate(list[3].name.ToString(), card_4.position, card_4.rotation, 0);
-            Debug.Log(cc.name.ToString());
+            tempe = PhotonNetwork.Instantiate(list[0].name, card_1.position, card_1.rotation, 0);
+            GameObject second_card = PhotonNetwork.Instantiate(list[1].name, card_2.position, card_2.rotation, 0);
+            PhotonNetwork.Instantiate(list[2].name, card_3.position, card_3.rotation, 0);
+            PhotonNetwork.Instantiate(list[3].name, card_4.position, card_4.rotation, 0);
+            Debug.Log(second_card.name);
             card_1.gameObject.transform.position = new Vector3(0.74f, 1.104f, -1.371f);
             card_2.gameObject.transform.position = new Vector3(0.529f, 1.104f, -1.371f);
             card_3.gameObject.transform.position = new Vector3(0.319f, 1.104f, -1.371f);
@@ -242,10 +242,10 @@ public class testS1 : MonoBehaviour {
         if (count == E)
         {
 
-            GameObject efds = PhotonNetwork.Instantiate(list[20].name.ToString(), card_25.position, card_25.rotation, 0);
-            GameObject gefs = PhotonNetwork.Instantiate(list[21].name.ToString(), card_26.position, card_26.rotation, 0);
-            GameObject gesdf = PhotonNetwork.Instantiate(list[22].name.ToString(), card_27.position, card_27.rotation, 0);
-            GameObject testt = PhotonNetwork.Instantiate(list[23].name.ToString(), card_28.position, card_28.rotation, 0);
+            PhotonNetwork.Instantiate(list[20].name, card_25.position, card_25.rotation, 0);
+            PhotonNetwork.Instantiate(list[21].name, card_26.position, card_26.rotation, 0);
+            PhotonNetwork.Instantiate(list[22].name, card_27.position, card_27.rotation, 0);
+            PhotonNetwork.Instantiate(list[23].name, card_28.position, card_28.rotation, 0);
             //改變生成的牌位置
             card_25.gameObject.transform.position = new Vector3(1.319f, 1.104f, -0.1f);
             card_26.gameObject.transform.position = new Vector3(1.319f, 1.104f, -0.31f);
@@ -262,10 +262,10 @@ public class testS1 : MonoBehaviour {
         if (count == F)
         {
 
-            GameObject uvhv = PhotonNetwork.Instantiate(list[24].name.ToString(), card_35.position, card_35.rotation, 0);
-            GameObject byju = PhotonNetwork.Instantiate(list[25].name.ToString(), card_36.position, card_36.rotation, 0);
-            GameObject yuyt = PhotonNetwork.Instantiate(list[26].name.ToString(), card_37.position, card_37.rotation, 0);
-            GameObject ryy = PhotonNetwork.Instantiate(list[27].name.ToString(), card_38.position, card_38.rotation, 0);
+            PhotonNetwork.Instantiate(list[24].name, card_35.position, card_35.rotation, 0);
+            PhotonNetwork.Instantiate(list[25].name, card_36.position, card_36.rotation, 0);
+            PhotonNetwork.Instantiate(list[26].name, card_37.position, card_37.rotation, 0);
+            PhotonNetwork.Instantiate(list[27].name, card_38.position, card_38.rotation, 0);
 
             card_35.gameObject.transform.position = new Vector3(0.09f, 1.104f, 1.349f);
             card_36.gameObject.transform.position = new Vector3(0.30f, 1.104f, 1.349f);
@@ -282,10 +282,10 @@ public class testS1 : MonoBehaviour {
         if (count == G)
         {
 
-            GameObject jfg = PhotonNetwork.Instantiate(list[28].name.ToString(), card_41.position, card_41.rotation, 0);
-            GameObject bvhy = PhotonNetwork.Instantiate(list[29].name.ToString(), card_42.position, card_42.rotation, 0);
-            GameObject cdf = PhotonNetwork.Instantiate(list[30].name.ToString(), card_43.position, card_43.rotation, 0);
-            GameObject dfg = PhotonNetwork.Instantiate(list[31].name.ToString(), card_44.position, card_44.rotation, 0);
+            PhotonNetwork.Instantiate(list[28].name, card_41.position, card_41.rotation, 0);
+            PhotonNetwork.Instantiate(list[29].name, card_42.position, card_42.rotation, 0);
+            PhotonNetwork.Instantiate(list[30].name, card_43.position, card_43.rotation, 0);
+            PhotonNetwork.Instantiate(list[31].name, card_44.position, card_44.rotation, 0);
 
             card_41.gameObject.transform.position = new Vector3(-1.379f, 1.104f, 0.724f);
             card_42.gameObject.transform.position = new Vector3(-1.379f, 1.104f, 0.514f);
@@ -300,10 +300,10 @@ public class testS1 : MonoBehaviour {
         // without backs.
         if (count == H)
         {
-            GameObject _tr = PhotonNetwork.Instantiate(list[16].name.ToString(), card_5.position, card_5.rotation, 0);
-            GameObject fd = PhotonNetwork.Instantiate(list[17].name.ToString(), card_6.position, card_6.rotation, 0);
-            GameObject bbdf = PhotonNetwork.Instantiate(list[18].name.ToString(), card_7.position, card_7.rotation, 0);
-            GameObject ghkg = PhotonNetwork.Instantiate(list[19].name.ToString(), card_8.position, card_8.rotation, 0);
+            PhotonNetwork.Instantiate(list[16].name, card_5.position, card_5.rotation, 0);
+            PhotonNetwork.Instantiate(list[17].name, card_6.position, card_6.rotation, 0);
+            PhotonNetwork.Instantiate(list[18].name, card_7.position, card_7.rotation, 0);
+            PhotonNetwork.Instantiate(list[19].name, card_8.position, card_8.rotation, 0);
 
             card_5.gameObject.transform.position = new Vector3(-0.101f, 1.104f, -1.371f);
             card_6.gameObject.transform.position = new Vector3(-0.311f, 1.104f, -1.371f);
