@@ -21,7 +21,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 	public GameObject pauseBtn, resumBtn;
 	public Text pausePname;
 
-	private string name12;
+	private string dealer_name;
 	public GameObject deliver;
 
 	public Camera cam1;
@@ -54,7 +54,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 	public GameObject trump_panel;
 	public GameObject wait_panel;
 	char x, y, z;
-	int c1, c2, c3, c4,co;
+	int c1, c2, c3, c4,deal_count;
 	int teamA_Hand = 0;
 	int teamB_Hand = 0;
 	int teamA_KataGot = 0;
@@ -113,7 +113,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 		p3 = false;
 		p4 = false;
 
-		Screen.sleepTimeout =(int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout =SleepTimeout.NeverSleep;
 
 		player_name ();
 		change_items ();
@@ -209,7 +209,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 						if (Physics.Raycast (ray1, out hit, 2f)) {
 							Debug.DrawLine (ray1.origin, hit.point, Color.red);
 							GameObject obj = hit.transform.gameObject;
-							print (obj.gameObject.name.ToString () + "@@@@@@@@@@@@@@@@");
+							print (obj.gameObject.name + "@@@@@@@@@@@@@@@@");
 							if (obj.gameObject.tag == "CARD") {
 								if (max_card == 1) {
 									one_time = true;
@@ -226,8 +226,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 									bool havecard = false;
 									print ("main card is " + main_card);
 									for (int i=0; i<p1_cards.Count; i++) {
-										GameObject caa = GameObject.Find (p1_cards [i].ToString ());
-										if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+										GameObject card = GameObject.Find (p1_cards [i]);
+										if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 											havecard = true;
 										}
 									}
@@ -261,7 +261,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 						if (Physics.Raycast (ray2, out hit, 2f)) {
 							Debug.DrawLine (ray2.origin, hit.point, Color.red);
 							GameObject obj = hit.transform.gameObject;
-							print (obj.gameObject.tag.ToString () + "@@@@@@@@@@@@@@@@");
+							print (obj.gameObject.tag + "@@@@@@@@@@@@@@@@");
 							if (obj.gameObject.tag == "CARD") {
 								if (max_card == 2) {
 									one_time = true;
@@ -279,8 +279,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 									bool havecard = false;
 									print ("main card is " + main_card);
 									for (int i=0; i<p2_cards.Count; i++) {
-										GameObject caa = GameObject.Find (p2_cards [i].ToString ());
-										if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+										GameObject card = GameObject.Find (p2_cards [i]);
+										if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 											havecard = true;
 										}
 									}
@@ -333,8 +333,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 									bool havecard = false;
 									print ("main card is " + main_card);
 									for (int i=0; i<p3_cards.Count; i++) {
-										GameObject caa = GameObject.Find (p3_cards [i].ToString ());
-										if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+										GameObject card = GameObject.Find (p3_cards [i]);
+										if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 											havecard = true;
 										}
 									}
@@ -385,8 +385,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 									bool havecard = false;
 									print ("main card is " + main_card);
 									for (int i=0; i<p4_cards.Count; i++) {
-										GameObject caa = GameObject.Find (p4_cards [i].ToString ());
-										if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+										GameObject card = GameObject.Find (p4_cards [i]);
+										if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 											havecard = true;
 										}
 									}
@@ -426,16 +426,16 @@ public class TouchInput1 : Photon.MonoBehaviour
 			}
 		} else if (Input.touchCount > 0) {
 			foreach (Touch touch in Input.touches) {
-				Ray ray1 = cam1.ScreenPointToRay ((Vector3) touch.position);
-				Ray ray2 = cam2.ScreenPointToRay ((Vector3) touch.position);
-				Ray ray3 =cam3.ScreenPointToRay ((Vector3) touch.position);
-				Ray ray4 = cam4.ScreenPointToRay ((Vector3) touch.position);
+				Ray ray1 = cam1.ScreenPointToRay (touch.position);
+				Ray ray2 = cam2.ScreenPointToRay (touch.position);
+				Ray ray3 =cam3.ScreenPointToRay (touch.position);
+				Ray ray4 = cam4.ScreenPointToRay (touch.position);
 
 				if (PhotonNetwork.player.ID==1 && p1) {
 					if (Physics.Raycast (ray1, out hit, 1f)) {
 						Debug.DrawLine (ray1.origin, hit.point, Color.red);
 						GameObject obj = hit.transform.gameObject;
-						print (obj.gameObject.name.ToString () + "@@@@@@@@@@@@@@@@");
+						print (obj.gameObject.name + "@@@@@@@@@@@@@@@@");
 						if (obj.gameObject.tag == "CARD") {
 							if (max_card == 1) {
 								one_time = true;
@@ -451,8 +451,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 								bool havecard = false;
 								print ("main card is " + main_card);
 								for (int i=0; i<p1_cards.Count; i++) {
-									GameObject caa = GameObject.Find (p1_cards [i].ToString ());
-									if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+									GameObject card = GameObject.Find (p1_cards [i]);
+									if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 										havecard = true;
 									}
 								}
@@ -500,8 +500,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 								bool havecard = false;
 								print ("main card is " + main_card);
 								for (int i=0; i<p2_cards.Count; i++) {
-									GameObject caa = GameObject.Find (p2_cards [i].ToString ());
-									if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+									GameObject card = GameObject.Find (p2_cards [i]);
+									if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 										havecard = true;
 									}
 								}
@@ -548,8 +548,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 								bool havecard = false;
 								print ("main card is " + main_card);
 								for (int i=0; i<p3_cards.Count; i++) {
-									GameObject caa = GameObject.Find (p3_cards [i].ToString ());
-									if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+									GameObject card = GameObject.Find (p3_cards [i]);
+									if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 										havecard = true;
 									}
 								}
@@ -597,8 +597,8 @@ public class TouchInput1 : Photon.MonoBehaviour
 								bool havecard = false;
 								print ("main card is " + main_card);
 								for (int i=0; i<p4_cards.Count; i++) {
-									GameObject caa = GameObject.Find (p4_cards [i].ToString ());
-									if (caa.gameObject.gameObject.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
+									GameObject card = GameObject.Find (p4_cards [i]);
+									if (card.GetComponent<SpriteRenderer> ().sprite.name [1] == main_card [1]) {
 										havecard = true;
 									}
 								}
@@ -634,29 +634,29 @@ public class TouchInput1 : Photon.MonoBehaviour
 
 
 		if (one_time) {
-			GameObject[] regenerateEnemies = GameObject.FindGameObjectsWithTag ("CARD");
-			print ("one time" + regenerateEnemies.Length.ToString ());
-			for (int i=0; i<regenerateEnemies.Length; i++) {
-				print (regenerateEnemies [i].transform.localEulerAngles.y + " " + regenerateEnemies [i].gameObject.name.ToString ());
-				if (regenerateEnemies [i].transform.localEulerAngles.y > 0) {
+			GameObject[] cards = GameObject.FindGameObjectsWithTag ("CARD");
+			print ("one time" + cards.Length.ToString ());
+			for (int i=0; i<cards.Length; i++) {
+				print (cards [i].transform.localEulerAngles.y + " " + cards [i].gameObject.name);
+				if (cards [i].transform.localEulerAngles.y > 0) {
 					print ("xxxxxxxxxxxxxxxxx");
 				}
-				if (regenerateEnemies [i].transform.localEulerAngles.y >= 270 && regenerateEnemies [i].transform.localEulerAngles.y <= 272) {
+				if (cards [i].transform.localEulerAngles.y >= 270 && cards [i].transform.localEulerAngles.y <= 272) {
 					print ("p2_hand");
-					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, regenerateEnemies [i].gameObject.name,2);
+					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, cards [i].gameObject.name,2);
 				}
-				if (regenerateEnemies [i].transform.localEulerAngles.y >= 0 && regenerateEnemies [i].transform.localEulerAngles.y <= 2) {
+				if (cards [i].transform.localEulerAngles.y >= 0 && cards [i].transform.localEulerAngles.y <= 2) {
 					print ("p1_hand");
-					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, regenerateEnemies [i].gameObject.name,1);
+					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, cards [i].gameObject.name,1);
 				}
-				if (regenerateEnemies [i].transform.localEulerAngles.y >= 180 && regenerateEnemies [i].transform.localEulerAngles.y <= 182) {
+				if (cards [i].transform.localEulerAngles.y >= 180 && cards [i].transform.localEulerAngles.y <= 182) {
 					print ("p3_hand");
-					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, regenerateEnemies [i].gameObject.name,3);
+					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, cards [i].gameObject.name,3);
 
 				}
-				if (regenerateEnemies [i].transform.localEulerAngles.y >= 90 && regenerateEnemies [i].transform.localEulerAngles.y <= 92) {
+				if (cards [i].transform.localEulerAngles.y >= 90 && cards [i].transform.localEulerAngles.y <= 92) {
 					print ("p4_hand");
-					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, regenerateEnemies [i].gameObject.name,4);
+					photonView.RPC ("cards_order", PhotonTargets.AllBuffered, cards [i].gameObject.name,4);
 				}
 			}
 			one_time = false;
@@ -670,19 +670,18 @@ public class TouchInput1 : Photon.MonoBehaviour
 	}
 	[PunRPC]
 	public void player_name(){
-		GameObject gg = GameObject.Find ("dontdestroy");
-		Dont_destroy dis = gg.GetComponent<Dont_destroy> ();
+		Dont_destroy names = GameObject.Find ("dontdestroy").GetComponent<Dont_destroy> ();
 		if (PhotonNetwork.player.ID == 1) {
-			this.p1_name = dis.name_p1;
+			this.p1_name = names.name_p1;
 		}
 		if (PhotonNetwork.player.ID == 2) {
-			this.p2_name = dis.name_p2;
+			this.p2_name = names.name_p2;
 		}
 		if (PhotonNetwork.player.ID == 3) {
-			this.p3_name = dis.name_p3;
+			this.p3_name = names.name_p3;
 		}
 		if (PhotonNetwork.player.ID == 4) {
-			this.p4_name = dis.name_p4;
+			this.p4_name = names.name_p4;
 		}
 	}
 	[PunRPC]
@@ -919,19 +918,19 @@ public class TouchInput1 : Photon.MonoBehaviour
 	[PunRPC]
 	public void destroy_back(float x,float y,float z){
 		if (PhotonNetwork.player.ID == 1) {
-			GameObject[] regenerateEnemies = GameObject.FindGameObjectsWithTag ("back");
-			for (int i=0; i<regenerateEnemies.Length; i++) {
+			GameObject[] backs = GameObject.FindGameObjectsWithTag ("back");
+			for (int i=0; i<backs.Length; i++) {
 				print ("runssssss!!!!!!!!!!!!!!!!!!!!!!!!!");
 			
-				if (regenerateEnemies [i].transform.position.x == x) {
-					if (regenerateEnemies [i].transform.position.y == y) {
-						if (regenerateEnemies [i].transform.position.z == -1.371f) {
+				if (backs [i].transform.position.x == x) {
+					if (backs [i].transform.position.y == y) {
+						if (backs [i].transform.position.z == -1.371f) {
 							try{
-							Destroy (regenerateEnemies [i]);
+							Destroy (backs [i]);
 
-							photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
+							photonView.RPC("des",PhotonTargets.AllBuffered,backs [i].transform.position.x,backs [i].transform.position.y,backs [i].transform.position.z);
 
-							i = regenerateEnemies.Length;
+							i = backs.Length;
 							}catch{
 								Debug.Log ("none");
 							}
@@ -941,17 +940,17 @@ public class TouchInput1 : Photon.MonoBehaviour
 			}
 		}
 		if (PhotonNetwork.player.ID == 2) {
-			GameObject[] regenerateEnemies = GameObject.FindGameObjectsWithTag ("back");
-			for (int i=0; i<regenerateEnemies.Length; i++) {
+			GameObject[] backs = GameObject.FindGameObjectsWithTag ("back");
+			for (int i=0; i<backs.Length; i++) {
 				print ("runssssss!!!!!!!!!!!!!!!!!!!!!!!!!");
-				if (regenerateEnemies [i].transform.position.x == 1.319f) {
-					if (regenerateEnemies [i].transform.position.y == y) {
-						if (regenerateEnemies [i].transform.position.z == z) {
+				if (backs [i].transform.position.x == 1.319f) {
+					if (backs [i].transform.position.y == y) {
+						if (backs [i].transform.position.z == z) {
 							try{
-						Destroy (regenerateEnemies [i]);
-						photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
+						Destroy (backs [i]);
+						photonView.RPC("des",PhotonTargets.AllBuffered,backs [i].transform.position.x,backs [i].transform.position.y,backs [i].transform.position.z);
 
-						i = regenerateEnemies.Length;
+						i = backs.Length;
 							}catch{
 								Debug.Log ("none");
 							}
@@ -961,32 +960,32 @@ public class TouchInput1 : Photon.MonoBehaviour
 			}
 		}
 		if (PhotonNetwork.player.ID == 3) {
-			GameObject[] regenerateEnemies = GameObject.FindGameObjectsWithTag ("back");
-			for (int i=0; i<regenerateEnemies.Length; i++) {
+			GameObject[] backs = GameObject.FindGameObjectsWithTag ("back");
+			for (int i=0; i<backs.Length; i++) {
 				print ("runssssss!!!!!!!!!!!!!!!!!!!!!!!!!");
-				if (regenerateEnemies [i].transform.position.x == x) {
-					if (regenerateEnemies [i].transform.position.y == y) {
-						if (regenerateEnemies [i].transform.position.z == 1.349f) {
-							Destroy (regenerateEnemies [i]);
-						photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
+				if (backs [i].transform.position.x == x) {
+					if (backs [i].transform.position.y == y) {
+						if (backs [i].transform.position.z == 1.349f) {
+							Destroy (backs [i]);
+						photonView.RPC("des",PhotonTargets.AllBuffered,backs [i].transform.position.x,backs [i].transform.position.y,backs [i].transform.position.z);
 
-						i = regenerateEnemies.Length;
+						i = backs.Length;
 						}
 					}
 				}
 			}
 		}
 		if (PhotonNetwork.player.ID == 4) {
-			GameObject[] regenerateEnemies = GameObject.FindGameObjectsWithTag ("back");
-			for (int i=0; i<regenerateEnemies.Length; i++) {
+			GameObject[] backs = GameObject.FindGameObjectsWithTag ("back");
+			for (int i=0; i<backs.Length; i++) {
 				print ("runssssss!!!!!!!!!!!!!!!!!!!!!!!!!");
-				if (regenerateEnemies [i].transform.position.x == -1.379f) {
-					if (regenerateEnemies [i].transform.position.y == y) {
-						if (regenerateEnemies [i].transform.position.z == z) {
+				if (backs [i].transform.position.x == -1.379f) {
+					if (backs [i].transform.position.y == y) {
+						if (backs [i].transform.position.z == z) {
 							
-						Destroy (regenerateEnemies [i]);
-						photonView.RPC("des",PhotonTargets.AllBuffered,regenerateEnemies [i].transform.position.x,regenerateEnemies [i].transform.position.y,regenerateEnemies [i].transform.position.z);
-						i = regenerateEnemies.Length;
+						Destroy (backs [i]);
+						photonView.RPC("des",PhotonTargets.AllBuffered,backs [i].transform.position.x,backs [i].transform.position.y,backs [i].transform.position.z);
+						i = backs.Length;
 						}
 					}
 				}
@@ -995,9 +994,9 @@ public class TouchInput1 : Photon.MonoBehaviour
 	}
 	[PunRPC]
 	public void des(float x,float y,float z){
-		GameObject[] regenerateEnemies = GameObject.FindGameObjectsWithTag ("back");
+		GameObject[] backs = GameObject.FindGameObjectsWithTag ("back");
 		try{
-			PhotonNetwork.Destroy (regenerateEnemies.First (back => back.transform.position.x == x && back.transform.position.y == y && back.transform.position.z == z));
+			PhotonNetwork.Destroy (backs.First (back => back.transform.position.x == x && back.transform.position.y == y && back.transform.position.z == z));
 		}catch{
 			Debug.Log ("none");
 		}
@@ -1095,7 +1094,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 					showingMessage.text = " Seporui..!! ";
 					showingMessage2.text = " ";}
 					print (" Seporui..!! ");
-					co = 0;
+					deal_count = 0;
 					change_items();
 					photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 					Message_Panel.gameObject.SetActive (true);
@@ -1133,7 +1132,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 							print (" Team A win this round with the kapothi");
 							Message_Panel.gameObject.SetActive (true);
 							StartCoroutine (closePanel ());
-							co = 0;
+							deal_count = 0;
 							change_items();
 							photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 						} else {
@@ -1161,7 +1160,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 								teamA_score_kata.text = teamA_KataGot.ToString ();
 								teamA_selectTrumps = false;
 								seporu = false;
-								co = 0;
+								deal_count = 0;
 								change_items();
 								photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 							} else {
@@ -1172,7 +1171,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 									btn = 1;
 								}
 								teamA_score_kata.text = teamA_KataGot.ToString ();
-								co = 0;
+								deal_count = 0;
 								change_items();
 								photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 							}
@@ -1204,7 +1203,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 							print (" Team B win this round with the kapothi");
 							Message_Panel.gameObject.SetActive (true);
 							StartCoroutine (closePanel ());
-							co = 0;
+							deal_count = 0;
 							change_items();
 							photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 						} else {
@@ -1233,7 +1232,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 								teamB_score_kata.text = teamB_KataGot.ToString ();
 								teamB_selectTrumps = false;
 								seporu = false;
-								co = 0;
+								deal_count = 0;
 								change_items();
 								photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 							} else {
@@ -1244,7 +1243,7 @@ public class TouchInput1 : Photon.MonoBehaviour
 								}
 								teamA_KataHaving = teamA_KataHaving - 1;
 								teamB_score_kata.text = teamB_KataGot.ToString ();
-								co = 0;
+								deal_count = 0;
 								change_items();
 								photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 							}
@@ -1345,22 +1344,22 @@ public class TouchInput1 : Photon.MonoBehaviour
 	{
 
 		if (btn == 1) {
-			this.name12 = p1_name;
+			this.dealer_name = p1_name;
 		} else if (btn == 2) {
-			this.name12 = p2_name;
+			this.dealer_name = p2_name;
 		} else if (btn == 3) {
-			this.name12 = p3_name;
+			this.dealer_name = p3_name;
 		} else if (btn == 4) {
-			this.name12 = p4_name;
+			this.dealer_name = p4_name;
 		}
 
 		if (PhotonNetwork.player.ID == btn) {
 			deliver.SetActive (true);
 			if(Application.loadedLevelName == "Si_M_Game")
 			{
-				photonView.RPC ("animation", PhotonTargets.AllBuffered, name12," fnokak  ");
+				photonView.RPC ("animation", PhotonTargets.AllBuffered, dealer_name," fnokak  ");
 			}else
-			photonView.RPC ("animation", PhotonTargets.AllBuffered, name12," DEAL NOW");
+			photonView.RPC ("animation", PhotonTargets.AllBuffered, dealer_name," DEAL NOW");
 		} else {
 			deliver.SetActive (false);
 		}
@@ -1551,28 +1550,28 @@ public class TouchInput1 : Photon.MonoBehaviour
 		}
 	}
 	public void click_btn(){
-		if (co < 7) {
+		if (deal_count < 7) {
 			photonView.RPC ("txt_handel2",PhotonTargets.AllBuffered);
 			if (btn == 1) {
-				this.name12 = p1_name;
+				this.dealer_name = p1_name;
 			} else if (btn == 2) {
-				this.name12 = p2_name;
+				this.dealer_name = p2_name;
 			} else if (btn == 3) {
-				this.name12 = p3_name;
+				this.dealer_name = p3_name;
 			} else if (btn == 4) {
-				this.name12 = p4_name;
+				this.dealer_name = p4_name;
 			}
 			if(Application.loadedLevelName == "Si_M_Game")
 			{
-			photonView.RPC ("animation", PhotonTargets.AllBuffered, name12," fnokak  ");
+			photonView.RPC ("animation", PhotonTargets.AllBuffered, dealer_name," fnokak  ");
 			}else
-			photonView.RPC ("animation", PhotonTargets.AllBuffered, name12," DEAL NOW");
+			photonView.RPC ("animation", PhotonTargets.AllBuffered, dealer_name," DEAL NOW");
 		} else {
-			co = 0;
+			deal_count = 0;
 			photonView.RPC ("animation", PhotonTargets.AllBuffered, " "," ");
 			photonView.RPC ("change_p", PhotonTargets.AllBuffered, btn);
 		}
-		co++;
+		deal_count++;
 	}
 	[PunRPC]
 	public void txt_handel2(){
@@ -1608,8 +1607,6 @@ public class TouchInput1 : Photon.MonoBehaviour
 	[PunRPC]
 	public void GamePause(bool P_pause,int pID,string name)
 	{
-		GameObject gg = GameObject.Find ("dontdestroy");
-		Dont_destroy dis = gg.GetComponent<Dont_destroy> ();
 		if (P_pause) {
 			
 			this.pausePanel.SetActive (true);
