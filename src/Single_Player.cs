@@ -55,10 +55,10 @@ public class Single_Player : MonoBehaviour {
 		int counter = m_Card_Pack_ID.Count;
 		for (int i = 0; i < counter; i++) {
 			// Fisher-Yates: picks a slot in [i, counter-1]; the int range leaves out its maximum.
-			int Positio = Random.Range (i, counter);
+			int position = Random.Range (i, counter);
 			int temp_Card_id = m_Card_Pack_ID [i];
-			m_Card_Pack_ID [i] = m_Card_Pack_ID [Positio];
-			m_Card_Pack_ID [Positio] = temp_Card_id;
+			m_Card_Pack_ID [i] = m_Card_Pack_ID [position];
+			m_Card_Pack_ID [position] = temp_Card_id;
 		}
 	}
 
