@@ -144,19 +144,19 @@ public class SinglePlayer : MonoBehaviour {
                                 main_card = boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite.name;
                                 player_count++;
                                 main_card_type = main_card[1].ToString() + main_card[3].ToString();
-                                char[] id = hitObject.gameObject.name.ToString().ToCharArray();
-                                string username = string.Empty;
+                                char[] letters = hitObject.gameObject.name.ToCharArray();
+                                string card_name = string.Empty;
                                 // Drops the "(Clone)" suffix from the instance name so it matches
                                 // the prefab name stored in p2_cards.
-                                for (int i = 0; i < id.Length; i++)
+                                for (int i = 0; i < letters.Length; i++)
                                 {
-                                    if (id[i] != '(') { username += id[i].ToString(); }
-                                    else { i = id.Length; }
+                                    if (letters[i] != '(') { card_name += letters[i]; }
+                                    else { i = letters.Length; }
                                 }
                                 for (int i = 0; i < p2_cards.Count; i++)
                                 {
 
-                                    if (p2_cards[i].gameObject.name == username)
+                                    if (p2_cards[i].gameObject.name == card_name)
                                     {
                                         original = p2_cards[i];
                                         p2_cards.Remove(p2_cards[i]);
@@ -235,17 +235,17 @@ public class SinglePlayer : MonoBehaviour {
                                 player_count++;
                                 string card_type = boardCard2.gameObject.GetComponent<SpriteRenderer>().sprite.name;
                                 card_type = card_type[1].ToString() + card_type[3].ToString();
-                                char[] id = hitObject.gameObject.name.ToString().ToCharArray();
-                                string username = string.Empty;
-                                for (int i = 0; i < id.Length; i++)
+                                char[] letters = hitObject.gameObject.name.ToCharArray();
+                                string card_name = string.Empty;
+                                for (int i = 0; i < letters.Length; i++)
                                 {
-                                    if (id[i] != '(') { username += id[i].ToString(); }
-                                    else { i = id.Length; }
+                                    if (letters[i] != '(') { card_name += letters[i]; }
+                                    else { i = letters.Length; }
                                 }
                                 for (int i = 0; i < p2_cards.Count; i++)
                                 {
 
-                                    if (p2_cards[i].gameObject.name == username)
+                                    if (p2_cards[i].gameObject.name == card_name)
                                     {
                                         original = p2_cards[i];
                                         p2_cards.Remove(p2_cards[i]);
@@ -828,7 +828,7 @@ public class SinglePlayer : MonoBehaviour {
                 // the highest rank that seat holds in that suit.
                 if (temp_other_1.Count > 0 && temp_other_1[temp_other_1.Count - 1] == 8 && apply)
                 {
-                    selected_card = "C" + other_1 + "_" + "8".ToString();
+                    selected_card = "C" + other_1 + "_" + "8";
                     update_value[2] = 8;
                     temp_other_1.Remove(8);
                     suit_pack(selected_card).Remove(8);
@@ -857,7 +857,7 @@ public class SinglePlayer : MonoBehaviour {
                 }
                 else if (temp_other_2.Count > 0 && temp_other_2[temp_other_2.Count - 1] == 8 && apply)
                 {
-                    selected_card = "C" + other_2 + "_" + "8".ToString();
+                    selected_card = "C" + other_2 + "_" + "8";
                     main_card = selected_card;
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
                     update_value[2] = 8;
@@ -887,7 +887,7 @@ public class SinglePlayer : MonoBehaviour {
 
                 else if (temp_other_3.Count > 0 && temp_other_3[temp_other_3.Count - 1] == 8 && apply)
                 {
-                    selected_card = "C" + other_3 + "_" + "8".ToString();
+                    selected_card = "C" + other_3 + "_" + "8";
                     main_card = selected_card;
                     main_card_type = main_card[1].ToString() + main_card[3].ToString();
                     update_value[2] = 8;
@@ -1038,7 +1038,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_1 + "_" + "7".ToString();
+                        selected_card = "C" + other_1 + "_" + "7";
                         if (other_1 == "S")
                         {
                             PS3.Remove(7);
@@ -1187,7 +1187,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_2 + "_" + "7".ToString();
+                        selected_card = "C" + other_2 + "_" + "7";
                         if (other_2 == "S")
                         {
                             PS3.Remove(7);
@@ -1335,7 +1335,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_3 + "_" + "7".ToString();
+                        selected_card = "C" + other_3 + "_" + "7";
                         if (other_3 == "S")
                         {
                             PS3.Remove(7);
@@ -2168,7 +2168,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     if (temp_other_1[temp_other_1.Count - 1] == 8)
                     {
-                        selected_card = "C" + other_1 + "_" + "8".ToString();
+                        selected_card = "C" + other_1 + "_" + "8";
 
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
@@ -2201,7 +2201,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     if (temp_other_2[temp_other_2.Count - 1] == 8)
                     {
-                        selected_card = "C" + other_2 + "_" + "8".ToString();
+                        selected_card = "C" + other_2 + "_" + "8";
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[3] = 8;
@@ -2234,7 +2234,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     if (temp_other_3[temp_other_3.Count - 1] == 8)
                     {
-                        selected_card = "C" + other_3 + "_" + "8".ToString();
+                        selected_card = "C" + other_3 + "_" + "8";
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[3] = 8;
@@ -2383,7 +2383,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_1 + "_" + "7".ToString();
+                        selected_card = "C" + other_1 + "_" + "7";
                         if (other_1 == "S")
                         {
                             PS4.Remove(7);
@@ -2534,7 +2534,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_2 + "_" + "7".ToString();
+                        selected_card = "C" + other_2 + "_" + "7";
                         if (other_2 == "S")
                         {
                             PS4.Remove(7);
@@ -2685,7 +2685,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_3 + "_" + "7".ToString();
+                        selected_card = "C" + other_3 + "_" + "7";
                         if (other_3 == "S")
                         {
                             PS4.Remove(7);
@@ -3538,7 +3538,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     if (temp_other_1[temp_other_1.Count - 1] == 8)
                     {
-                        selected_card = "C" + other_1 + "_" + "8".ToString();
+                        selected_card = "C" + other_1 + "_" + "8";
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[0] = 8;
@@ -3570,7 +3570,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     if (temp_other_2[temp_other_2.Count - 1] == 8)
                     {
-                        selected_card = "C" + other_2 + "_" + "8".ToString();
+                        selected_card = "C" + other_2 + "_" + "8";
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[0] = 8;
@@ -3603,7 +3603,7 @@ public class SinglePlayer : MonoBehaviour {
                 {
                     if (temp_other_3[temp_other_3.Count - 1] == 8)
                     {
-                        selected_card = "C" + other_3 + "_" + "8".ToString();
+                        selected_card = "C" + other_3 + "_" + "8";
                         main_card = selected_card;
                         main_card_type = main_card[1].ToString() + main_card[3].ToString();
                         update_value[0] = 8;
@@ -3752,7 +3752,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_1 + "_" + "7".ToString();
+                        selected_card = "C" + other_1 + "_" + "7";
                         if (other_1 == "S")
                         {
                             PS1.Remove(7);
@@ -3901,7 +3901,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_2 + "_" + "7".ToString();
+                        selected_card = "C" + other_2 + "_" + "7";
                         if (other_2 == "S")
                         {
                             PS1.Remove(7);
@@ -4050,7 +4050,7 @@ public class SinglePlayer : MonoBehaviour {
                     }
                     else
                     {
-                        selected_card = "C" + other_3 + "_" + "7".ToString();
+                        selected_card = "C" + other_3 + "_" + "7";
                         if (other_3 == "S")
                         {
                             PS1.Remove(7);
