@@ -59,7 +59,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M1_EnterShowsLanguageNamesDealButtonAndWaitsForPlayerFour()
+    public void EnterShowsLanguageNamesDealButtonAndWaitsForPlayerFour()
     {
         Game game = Start("M_Game", 1);
         TouchInput1[] tables = Tables(game).ToArray();
@@ -78,7 +78,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M2_EightPressesDealEachRowEightShuffledCardsOnEveryClient()
+    public void EightPressesDealEachRowEightShuffledCardsOnEveryClient()
     {
         Game game = Dealt(Start("M_Game", 2), "S");
         foreach (PhotonClient client in game.room.clients)
@@ -98,7 +98,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M3_TrumpButtonActivatesItsSuitOnEveryClient()
+    public void TrumpButtonActivatesItsSuitOnEveryClient()
     {
         Game game = Start("M_Game", 3);
         Assert.Null(game.Move("trump C"));
@@ -125,7 +125,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M4_AHandFollowsSuitAndGoesToTheBestCardsTeamWhosePlayerLeadsNext()
+    public void AHandFollowsSuitAndGoesToTheBestCardsTeamWhosePlayerLeadsNext()
     {
         Game game = Dealt(Start("M_Game", 4), "S");
         As(game, 2);
@@ -172,7 +172,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M5_ARoundOfEightHandsScoresItsKataOnEveryClientAndThePlayerAfterTheDealerDeals()
+    public void ARoundOfEightHandsScoresItsKataOnEveryClientAndThePlayerAfterTheDealerDeals()
     {
         Game game = Dealt(Start("M_Game", 5), "D");
         for (int hand = 0; hand < 8; hand++)
@@ -223,7 +223,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M6_TenKataShowTheWinnersAndRefreshStartsANewScore()
+    public void TenKataShowTheWinnersAndRefreshStartsANewScore()
     {
         Game game = Start("M_Game", 6);
         for (int round = 0; round < 3; round++) { SendRound(game, "AAAAAAAA"); }
@@ -241,14 +241,14 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M9_TapsPlayAHandOnAndroid()
+    public void TapsPlayAHandOnAndroid()
     {
         Game game = Dealt(Start("M_Game", 9, true), "H");
         HandGoesToTheBestCard(game, PlayHand(game, new Dictionary<int, string>(), "tap"), 'H');
     }
 
     [Fact]
-    public void M7_PauseShowsThePauserOnEveryClientAndOnlyItResumes()
+    public void PauseShowsThePauserOnEveryClientAndOnlyItResumes()
     {
         Game game = Start("M_Game", 7);
         As(game, 3);
@@ -268,7 +268,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M8_ChatScoreAndInfoPanelsSlideInAndOut()
+    public void ChatScoreAndInfoPanelsSlideInAndOut()
     {
         Game game = Start("M_Game", 8);
         TouchInput1 table = game.Find<TouchInput1>();
@@ -282,7 +282,7 @@ public class OnlineTests : SceneTest
     }
 
     [Fact]
-    public void M10_OfflineStopsTheGameAndFreezesTimeUntilTheConnectionIsBack()
+    public void OfflineStopsTheGameAndFreezesTimeUntilTheConnectionIsBack()
     {
         Game game = Start("M_Game", 10);
         As(game, 2);

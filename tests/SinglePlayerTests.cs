@@ -6,7 +6,7 @@ using Xunit;
 public class SinglePlayerTests : SceneTest
 {
     [Fact]
-    public void S1_MenuButtonsLoadTheTablesAndHomeGoesBack()
+    public void MenuButtonsLoadTheTablesAndHomeGoesBack()
     {
         Game game = Start("menu", 1);
         Assert.Null(game.Move("single"));
@@ -27,7 +27,7 @@ public class SinglePlayerTests : SceneTest
     }
 
     [Fact]
-    public void S2_NewGameDealsEightSortedCardsEachAndShowsTheTrumpPanelAfterOneSecond()
+    public void NewGameDealsEightSortedCardsEachAndShowsTheTrumpPanelAfterOneSecond()
     {
         Game game = Start("SinglePlayer", 2);
         SinglePlayer table = game.Find<SinglePlayer>();
@@ -46,7 +46,7 @@ public class SinglePlayerTests : SceneTest
     }
 
     [Fact]
-    public void S3_TrumpButtonSetsTrumpsAndDealsTheOtherCards()
+    public void TrumpButtonSetsTrumpsAndDealsTheOtherCards()
     {
         Game game = Start("SinglePlayer", 3);
         SinglePlayer table = game.Find<SinglePlayer>();
@@ -125,7 +125,7 @@ public class SinglePlayerTests : SceneTest
     }
 
     [Fact]
-    public void S4_AGameOfEightTricksByClicks_EachWonByItsBestCard()
+    public void AGameOfEightTricksByClicks_EachWonByItsBestCard()
     {
         Game game = Dealt(41, "S");
         List<List<KeyValuePair<int, string>>> tricks = Play(game);
@@ -137,7 +137,7 @@ public class SinglePlayerTests : SceneTest
 
 
     [Fact]
-    public void S5_OnAndroidTapsLeadAndFollowAndTheTurnPasses()
+    public void OnAndroidTapsLeadAndFollowAndTheTurnPasses()
     {
         Game game = Dealt(51, "H", true);
         List<List<KeyValuePair<int, string>>> tricks = Play(game, "tap");

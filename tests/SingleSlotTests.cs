@@ -7,7 +7,7 @@ using Xunit;
 public class SingleSlotTests : SceneTest
 {
     [Fact]
-    public void P1_NewGameShufflesAndShowsFourCardsThenTheTrumpPanel()
+    public void NewGameShufflesAndShowsFourCardsThenTheTrumpPanel()
     {
         Game game = Start("Single_Player", 4);
         Single_Player table = game.Find<Single_Player>();
@@ -15,16 +15,16 @@ public class SingleSlotTests : SceneTest
         Assert.NotEqual(Enumerable.Range(0, 32), table.m_Card_Pack_ID);
         for (int i = 0; i < 4; i++) { Assert.Equal(table.Card_Pack_Img[table.m_Card_Pack_ID[i]], table.Player_Cards[i].sprite); }
         Assert.Null(table.Player_Cards[4].sprite);
-        game.Wait(0.1f);
+        game.Wait(Game.FrameTime);
         Assert.True(table.trumsPanel.activeSelf);
     }
 
     [Fact]
-    public void P2_SelectTrumpDealsTheRestFaceDownThenTakesClicks()
+    public void SelectTrumpDealsTheRestFaceDownThenTakesClicks()
     {
         Game game = Start("Single_Player", 5);
         Single_Player table = game.Find<Single_Player>();
-        game.Wait(0.1f);
+        game.Wait(Game.FrameTime);
         Assert.Null(game.Move("trump C"));
         Assert.False(table.trumsPanel.activeSelf);
         game.Wait(4f);
@@ -42,11 +42,11 @@ public class SingleSlotTests : SceneTest
     }
 
     [Fact]
-    public void P3_EightHandsOfFourDifferentCardsAndTheComputerSeatsFollowSuit()
+    public void EightHandsOfFourDifferentCardsAndTheComputerSeatsFollowSuit()
     {
         Game game = Start("Single_Player", 6);
         Single_Player table = game.Find<Single_Player>();
-        game.Wait(0.1f);
+        game.Wait(Game.FrameTime);
         game.Move("trump H");
         int[] dealt = table.m_Card_Pack_ID.ToArray();
         List<int> played = new List<int>();
